@@ -1,13 +1,8 @@
-using mxstudio_interface.platform.configure.service.operation;
 using mxstudio_interface.platform.Configure.Panel;
-using mxstudio_interface.platform.Configure.Table;
-using mxstudio_interface.platform.configure.util;
 using mxstudio_interface.platform.data;
 using mxstudio_interface.platform.device;
 using mxstudio_interface.platform.Security;
-using mxstudio_interface.platform.Security.metadata;
 using nportcmd.Cmd;
-using nportcmd.Security.metadata;
 using nportcmd.Security.profiles;
 using System;
 using System.Collections.Generic;

@@ -8,12 +8,9 @@ using mxstudio_interface.platform.Configure;
 using mxstudio_interface.platform.Configure.Panel;
 using mxstudio_interface.platform.data;
 using mxstudio_interface.platform.device;
-using mxstudio_interface.platform.UI.Panel;
 using mxstudio_interface.platform.utils;
 using mxstudio_interface.platform.Security;
 using mxstudio_lib_snmp;
-using nportcmd.DeviceModel;
-using nportcmd.Utils;
 
 namespace nportcmd.UI.Panel {
     public class LogManagementPanel_G2 : MXstudioSettingPanel, MXstudioSecurityWizardSettingPanelInterface

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using mxstudio_interface.platform.command;
 using mxstudio_interface.platform.data;
 using mxstudio_interface.platform.device;
 using mxstudio_interface.platform.Configure.Panel;
