@@ -4,8 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace nportcmd.Tests
 {
     /// <summary>Reaches a panel's controls and dismisses the message boxes the plug-in shows.</summary>
