@@ -9,9 +9,30 @@ namespace nportcmd.Tests
     /// <summary>Reaches a panel's controls and dismisses the message boxes the plug-in shows.</summary>
     internal static class Ui
     {
+        /// <summary>A field of the panel, declared by its class or a base class.</summary>
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new ArgumentException(name);
+        }
+
+        /// <summary>The control a panel shows for a tag (or under that name).</summary>
+        public static T Find<T>(Control panel, string name) where T : Control
+        {
+            return (T)panel.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Runs BeforeExec, dismissing its message box; returns the result and the message shown, if any.</summary>
+        public static Tuple<bool, string> Check(mxstudio_interface.platform.Configure.Panel.MXstudioSettingPanel panel)
+        {
+            bool ok = false;
+            List<string> boxes = Dismissing(() => ok = panel.BeforeExec());
+            return Tuple.Create(ok, string.Join("\n", boxes));
         }
 
         /// <summary>Runs the action, closing every message box it opens; returns the texts each box held.</summary>
