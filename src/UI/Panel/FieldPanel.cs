@@ -34,8 +34,9 @@ namespace nportcmd.UI.Panel
             table.ColumnCount = 2;
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 220F));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 300F));
-            table.AutoSize = true;
             table.Location = new Point(20, 20);
+            table.Size = new Size(520, 0);
+            AutoScroll = true;
             table.Name = "fieldTable";
             validationMessageLabel.AutoSize = true;
             validationMessageLabel.ForeColor = Color.Red;
@@ -70,7 +71,8 @@ namespace nportcmd.UI.Panel
                 fields.Add(new KeyValuePair<string, Control>(tag, control));
                 names[tag] = label ?? control.Text;
             }
-            validationMessageLabel.Top = table.Top + table.RowCount * 30 + 10;
+            table.Height = table.RowCount * 30;
+            validationMessageLabel.Top = table.Bottom + 10;
             return control;
         }
 
