@@ -12,7 +12,7 @@ namespace nportcmd.Tests
     /// <summary>Each feature's panels: load a unit's values, change one, apply, and read it back.</summary>
     public class FeatureTests
     {
-        static T Field<T>(MXstudioSettingPanel panel, string name) where T : Control
+        internal static T Field<T>(MXstudioSettingPanel panel, string name) where T : Control
         {
             return panel.Controls.Find(name, true).OfType<T>().FirstOrDefault() ?? Ui.Field<T>(panel, name);
         }
@@ -23,7 +23,7 @@ namespace nportcmd.Tests
         static bool Ticked(MXstudioSettingPanel panel, string name) { return Field<CheckBox>(panel, name).Checked; }
 
         /// <summary>Loads the panel from the unit, changes it, applies it, and returns a fresh panel loaded again.</summary>
-        static MXstudioSettingPanel RoundTrip(Plugin p, MXstudioDevice dev, string panelId, Action<MXstudioSettingPanel> change)
+        internal static MXstudioSettingPanel RoundTrip(Plugin p, MXstudioDevice dev, string panelId, Action<MXstudioSettingPanel> change)
         {
             var panel = p.Panel(panelId);
             Assert.True(p.Handler.IsSettingPanelSupported(panelId, dev, panel.GetMetadataDefinitions()), panelId + " offered");

@@ -861,7 +861,7 @@ namespace nportcmd.Cmd
                     ret = dll_process.setSyslogManagementG2(dev, metadata);
                     break;
                 case "PANEL_ID_IDC_NPORT_LOG_MANAGEMENT_NP5000A":
-                    if (idc_dev.security_lvl == 1)
+                    if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
                     {
                         ret = dll_process.setLogManagement(dev, metadata);
                     }
@@ -1224,7 +1224,7 @@ namespace nportcmd.Cmd
                 case "IDC_NETWORK_LOG_LOCAL_NP5000A":
                 case "IDC_CONFIG_LOG_LOCAL_NP5000A":
                 case "IDC_OPMODE_LOG_LOCAL_NP5000A":
-                    if (idc_dev.security_lvl == 1)
+                    if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
                     {
                         v = dll_process.getLogManagement(dev, metadata);
                     }
@@ -1246,7 +1246,7 @@ namespace nportcmd.Cmd
                     {
                         v = snmp_process.getAccessibleIPTable(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 1)
+                    else if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
                     {
                         v = dll_process.getIPFilter(dev, metadata);
                     }
@@ -1324,6 +1324,9 @@ namespace nportcmd.Cmd
                     break;
                 case "IDC_SNMP_VERSION1_NP5000A":
                 case "IDC_SNMP_VERSION2_NP5000A":
+                case "IDC_SNMP_VERSION1":
+                case "IDC_SNMP_VERSION2":
+                case "IDC_SNMP_VERSION3":
                     v = dll_process.getSNMPAgent(dev, metadata);
                     break;
                 case "IDC_SNMP_VERSION_G2":
@@ -1348,6 +1351,9 @@ namespace nportcmd.Cmd
                     v = dll_process.getSNMPAgent_G2(dev, metadata);
                     break;
                 case "IDC_SNMP_VERSION1_NP5000":
+                case "IDC_SNMP_RCOMMUNITY_NP5000":
+                case "IDC_SNMP_CONTACT_NP5000":
+                case "IDC_SNMP_LOCATION_NP5000":
                     v = dll_process.getSNMP(dev, metadata);
                     break;
                 case "IDC_AUTO_WARNING_MAIL_COLD_START":

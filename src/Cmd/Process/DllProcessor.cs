@@ -423,8 +423,11 @@ namespace nportcmd.Cmd.Process
         {
             switch (tag)
             {
+                case "IDC_SNMP_VERSION1":
                 case "IDC_SNMP_VERSION1_NP5000A": return (agent.getVersion() & SnmpV1) != 0 ? "Enable" : "Disable";
+                case "IDC_SNMP_VERSION2":
                 case "IDC_SNMP_VERSION2_NP5000A": return (agent.getVersion() & SnmpV2) != 0 ? "Enable" : "Disable";
+                case "IDC_SNMP_VERSION3": return (agent.getVersion() & SnmpV3) != 0 ? "Enable" : "Disable";
                 case "IDC_SNMP_VERSION1_NP5000": return (agent.getVersion() & SnmpV1) != 0;
                 case "IDC_SNMP_RCOMMUNITY_NP5000": return agent.getCommunity(true);
                 case "IDC_SNMP_CONTACT_NP5000": return agent.getContact();

@@ -274,17 +274,17 @@ namespace nportcmd.Cmd.Process
                     case "IDC.ACCESSIBLEIP.NETMASK":
                     case "IDC.ACCESSIBLEIP.IPADDR_ENABLEPLUS":
                     case "IDC.ACCESSIBLEIP.NETMASK_ENABLEPLUS":
-                        // Table entries are addressed by row, with the metadata name used as the
-                        // instance index in place of ".0". For example, a name of "3" on IPADDR
-                        // targets <oid>.3.
-                        oid.Oid = result + "." + e_metadata.GetName();
+                        // Table entries are addressed by row: the metadata name is the 0-based row
+                        // and the instance is 1-based, as getAccessibleIPTable reads it. For
+                        // example, a name of "3" on IPADDR targets <oid>.4.
+                        oid.Oid = result + "." + (int.Parse(e_metadata.GetName()) + 1);
                         oid.Value = e_metadata.GetValue().ToString();
                         oid.DataType = SnmpSettingDataType.OCTET_STRING;
                         ValueList.Add(oid);
                         break;
                     case "IDC.ACCESSIBLEIPTABLE.ACTIVE":
                     case "IDC.ACCESSIBLEIPTABLE.ACTIVE_ENABLEPLUS":
-                        oid.Oid = result + "." + e_metadata.GetName();
+                        oid.Oid = result + "." + (int.Parse(e_metadata.GetName()) + 1);
                         oid.Value = e_metadata.GetValue().ToString();
                         oid.DataType = SnmpSettingDataType.INTEGER;
                         ValueList.Add(oid);
