@@ -370,6 +370,8 @@ namespace host
                 MXstudioSecurityWizardSettingPanelInterface wizardPanel = panel as MXstudioSecurityWizardSettingPanelInterface;
                 if (wizardPanel != null && chosen != null)
                 {
+                    // Like the host, show the first unit's values before the profile's defaults.
+                    panel.OnLoadSettings(selection[0]);
                     wizardPanel.SetUiSecurityWizardDefault(chosen);
                     rule = wizardPanel.ValidatePanelSettingForSecurityWizard(chosen) ? "  defaults pass" : "  defaults need input";
                 }
