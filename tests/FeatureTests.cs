@@ -12,13 +12,9 @@ namespace nportcmd.Tests
     /// <summary>Each feature's panels: load a unit's values, change one, apply, and read it back.</summary>
     public class FeatureTests
     {
-        internal static T Field<T>(MXstudioSettingPanel panel, string name) where T : Control
-        {
-            return panel.Controls.Find(name, true).OfType<T>().FirstOrDefault() ?? Ui.Field<T>(panel, name);
-        }
-
-        static void Text(MXstudioSettingPanel panel, string name, string text) { Field<Control>(panel, name).Text = text; }
-        static void Tick(MXstudioSettingPanel panel, string name, bool on) { Field<CheckBox>(panel, name).Checked = on; }
+        static T Field<T>(MXstudioSettingPanel panel, string name) where T : Control { return Ui.Control<T>(panel, name); }
+        static void Text(MXstudioSettingPanel panel, string name, string text) { Ui.Text(panel, name, text); }
+        static void Tick(MXstudioSettingPanel panel, string name, bool on) { Ui.Tick(panel, name, on); }
         static string TextOf(MXstudioSettingPanel panel, string name) { return Field<Control>(panel, name).Text; }
         static bool Ticked(MXstudioSettingPanel panel, string name) { return Field<CheckBox>(panel, name).Checked; }
 

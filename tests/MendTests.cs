@@ -11,7 +11,7 @@ namespace nportcmd.Tests
     {
         static CheckBox Box(mxstudio_interface.platform.Configure.Panel.MXstudioSettingPanel panel, string name)
         {
-            return FeatureTests.Field<CheckBox>(panel, name);
+            return Ui.Control<CheckBox>(panel, name);
         }
 
         [Fact]
@@ -36,9 +36,9 @@ namespace nportcmd.Tests
         {
             using (var p = new Plugin())
             {
-                var again = FeatureTests.RoundTrip(p, p.Unlocked(2), "PANEL_ID_IDC_NPORT_SNMP_NP5000", x => FeatureTests.Field<TextBox>(x, "contactTextBox").Text = "noc");
-                Assert.Equal("noc", FeatureTests.Field<TextBox>(again, "contactTextBox").Text);
-                Assert.Equal("public", FeatureTests.Field<TextBox>(again, "readCommunityTextBox").Text);
+                var again = FeatureTests.RoundTrip(p, p.Unlocked(2), "PANEL_ID_IDC_NPORT_SNMP_NP5000", x => Ui.Control<TextBox>(x, "contactTextBox").Text = "noc");
+                Assert.Equal("noc", Ui.Control<TextBox>(again, "contactTextBox").Text);
+                Assert.Equal("public", Ui.Control<TextBox>(again, "readCommunityTextBox").Text);
                 Assert.True(Box(again, "CkbSnmpV1").Checked);
             }
         }
@@ -54,12 +54,12 @@ namespace nportcmd.Tests
                     var again = FeatureTests.RoundTrip(p, p.Unlocked(level), "PANEL_ID_IDC_NPORT_ACCESSIBLE_IP", x =>
                     {
                         Box(x, "EnableCheckBox").Checked = true;
-                        var rows = FeatureTests.Field<DataGridView>(x, "accessibleIPTable").Rows;
+                        var rows = Ui.Control<DataGridView>(x, "accessibleIPTable").Rows;
                         rows[0].Cells[1].Value = true;
                         rows[0].Cells[2].Value = "10.1.1.1";
                         rows[2].Cells[2].Value = "10.3.3.3";
                     });
-                    var table = FeatureTests.Field<DataGridView>(again, "accessibleIPTable").Rows;
+                    var table = Ui.Control<DataGridView>(again, "accessibleIPTable").Rows;
                     Assert.Equal("10.1.1.1", table[0].Cells[2].Value);
                     Assert.Equal(true, table[0].Cells[1].Value);
                     Assert.Equal("", table[1].Cells[2].Value);

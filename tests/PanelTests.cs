@@ -11,8 +11,8 @@ namespace nportcmd.Tests
     {
         static readonly SecurityProfile Level2 = new SecurityProfile("High", "High", new System.Collections.Generic.List<SecurityItem>());
 
-        static void Set(Control panel, string name, string text) { Ui.Find<Control>(panel, name).Text = text; }
-        static void Tick(Control panel, string name, bool on) { Ui.Find<CheckBox>(panel, name).Checked = on; }
+        static void Set(Control panel, string name, string text) { Ui.Text(panel, name, text); }
+        static void Tick(Control panel, string name, bool on) { Ui.Tick(panel, name, on); }
 
         static void Refused(mxstudio_interface.platform.Configure.Panel.MXstudioSettingPanel panel, string message)
         {

@@ -21,11 +21,14 @@ namespace nportcmd.Tests
             throw new ArgumentException(name);
         }
 
-        /// <summary>The control a panel shows for a tag (or under that name).</summary>
-        public static T Find<T>(Control panel, string name) where T : Control
+        /// <summary>The control a panel shows for a tag or under that name, else the panel's field of that name.</summary>
+        public static T Control<T>(Control panel, string name) where T : Control
         {
-            return (T)panel.Controls.Find(name, true).Single();
+            return panel.Controls.Find(name, true).OfType<T>().FirstOrDefault() ?? Field<T>(panel, name);
         }
+
+        public static void Text(Control panel, string name, string text) { Control<Control>(panel, name).Text = text; }
+        public static void Tick(Control panel, string name, bool on) { Control<CheckBox>(panel, name).Checked = on; }
 
         /// <summary>Runs BeforeExec, dismissing its message box; returns the result and the message shown, if any.</summary>
         public static Tuple<bool, string> Check(mxstudio_interface.platform.Configure.Panel.MXstudioSettingPanel panel)

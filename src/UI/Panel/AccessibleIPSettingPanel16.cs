@@ -1,6 +1,7 @@
 using mxstudio_interface.platform.cmd;
 using mxstudio_interface.platform.data;
 using mxstudio_interface.platform.device;
+using nportcmd.Global;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,7 +19,7 @@ namespace nportcmd.UI.Panel
 
         public AccessibleIPSettingPanel16()
         {
-            Id = "PANEL_ID_IDC_NPORT_ACCESSIBLE_IP";
+            Id = Common.PANEL_ID_IDC_NPORT_ACCESSIBLE_IP;
             Controls.Find("EnablePlusCheckBox", true)[0].Visible = false;
         }
 

@@ -1,4 +1,5 @@
 using mxstudio_interface.platform.Security;
+using nportcmd.Global;
 using nportcmd.Properties;
 using System.Windows.Forms;
 
@@ -14,7 +15,7 @@ namespace nportcmd.UI.Panel
         protected readonly TextBox retryTextBox;
         protected readonly TextBox lockoutTimeTextBox;
 
-        public AccountLockoutPanel() : this("PANEL_ID_IDC_NPORT_ACCOUNT_LOCKOUT_SETTING", "")
+        public AccountLockoutPanel() : this(Common.PANEL_ID_IDC_NPORT_ACCOUNT_LOCKOUT_SETTING, "")
         {
         }
 
@@ -63,7 +64,7 @@ namespace nportcmd.UI.Panel
         private readonly CheckBox resetCheckBox;
         private readonly TextBox resetPeriodTextBox;
 
-        public AccountLockoutPanel_G2() : base("PANEL_ID_IDC_NPORT_ACCOUNT_LOCKOUT_SETTING_G2", "_G2")
+        public AccountLockoutPanel_G2() : base(Common.PANEL_ID_IDC_NPORT_ACCOUNT_LOCKOUT_SETTING_G2, "_G2")
         {
             resetCheckBox = AddCheck("IDC.RESET.PERIOD.ENABLE_G2", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_En_Rst_Login_Fail_count);
             resetPeriodTextBox = AddText("IDC.RESET.PERIOD.TIME_G2", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Reset_Period, 2);

@@ -1,4 +1,5 @@
 using mxstudio_interface.platform.Security;
+using nportcmd.Global;
 using nportcmd.Properties;
 using System.Windows.Forms;
 
@@ -13,7 +14,7 @@ namespace nportcmd.UI.Panel
         private readonly CheckBox enableHttpCheckBox;
         private readonly CheckBox enableTelnetCheckBox;
 
-        public ConsoleSettingPanel_NP5000() : base("PANEL_ID_IDC_NPORT_SECURITY_CONSOLE_5000", IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_Title)
+        public ConsoleSettingPanel_NP5000() : base(Common.PANEL_ID_IDC_NPORT_SECURITY_CONSOLE_NP5000, IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_Title)
         {
             enableHttpCheckBox = AddCheck("IDC_SECURITYCONSOLE_HTTP_NP5000", IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_EnableHttp_NP5000);
             enableTelnetCheckBox = AddCheck("IDC_SECURITYCONSOLE_TELNET_NP5000", IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_EnableTelnet);
@@ -51,7 +52,7 @@ namespace nportcmd.UI.Panel
         private readonly CheckBox enableHttpsCheckBox;
         private readonly CheckBox enableTelnetCheckBox;
 
-        public ConsoleSettingPanel_NP5000A() : base("PANEL_ID_IDC_NPORT_SECURITY_CONSOLE_5000A", IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_Title)
+        public ConsoleSettingPanel_NP5000A() : base(Common.PANEL_ID_IDC_NPORT_SECURITY_CONSOLE_NP5000A, IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_Title)
         {
             enableHttpCheckBox = AddCheck("IDC_SECURITYCONSOLE_HTTP_NP5000A", IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_EnableHttp_NP5000);
             enableHttpsCheckBox = AddCheck("IDC_SECURITYCONSOLE_HTTPS_NP5000A", IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_EnableHttps);
@@ -94,7 +95,7 @@ namespace nportcmd.UI.Panel
         private readonly CheckBox searchServiceCheckBox;
         private readonly CheckBox winsCheckBox;
 
-        public ConsoleSettingPanel_G2() : base("PANEL_ID_IDC_NPORT_SECURITY_CONSOLE_G2", IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_Title)
+        public ConsoleSettingPanel_G2() : base(Common.PANEL_ID_IDC_NPORT_SECURITY_CONSOLE_G2, IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_Title)
         {
             webConsoleCheckBox = AddCheck("IDC_SECURITYCONSOLE_HTTPS_G2", IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_WebConsoleEnableG2);
             serialConsoleCheckBox = AddCheck("IDC_SECURITYCONSOLE_SERIAL_G2", IDCStrings.ui_Panel_Multiconfig_IDC_ConsoleSetting_SerialConsoleEnableG2);

@@ -1,4 +1,5 @@
 using mxstudio_interface.platform.Security;
+using nportcmd.Global;
 using nportcmd.Properties;
 using System.Windows.Forms;
 
@@ -9,7 +10,7 @@ namespace nportcmd.UI.Panel
     {
         private readonly CheckBox highSecureCheckBox;
 
-        public HighSecureModePanel() : base("PANEL_ID_IDC_NPORT_HIGH_SECURE_MODE", IDCStrings.ui_Panel_Multiconfig_IDC_HighSecureMode_Title)
+        public HighSecureModePanel() : base(Common.PANEL_ID_IDC_NPORT_HIGH_SECURE_MODE, IDCStrings.ui_Panel_Multiconfig_IDC_HighSecureMode_Title)
         {
             highSecureCheckBox = AddCheck("IDC.HIGH.SECURE.MODE", IDCStrings.ui_Panel_Multiconfig_IDC_HighSecureMode);
             validationMessageLabel.Text = IDCStrings.ui_Panel_Multiconfig_IDC_HighSecureMode_Validation_Message;

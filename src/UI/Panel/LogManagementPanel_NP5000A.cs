@@ -1,4 +1,5 @@
 using mxstudio_interface.platform.Security;
+using nportcmd.Global;
 using nportcmd.Properties;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,7 +11,7 @@ namespace nportcmd.UI.Panel
     {
         private readonly CheckBox[] localLogCheckBoxes;
 
-        public LogManagementPanel_NP5000A() : base("PANEL_ID_IDC_NPORT_LOG_MANAGEMENT_NP5000A", IDCStrings.ui_Panel_Multiconfig_IDC_SyslogManagement_Title)
+        public LogManagementPanel_NP5000A() : base(Common.PANEL_ID_IDC_NPORT_LOG_MANAGEMENT_NP5000A, IDCStrings.ui_Panel_Multiconfig_IDC_SyslogManagement_Title)
         {
             localLogCheckBoxes = new[]
             {

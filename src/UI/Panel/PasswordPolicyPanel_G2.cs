@@ -1,4 +1,5 @@
 using mxstudio_interface.platform.Security;
+using nportcmd.Global;
 using nportcmd.Properties;
 using System.Windows.Forms;
 
@@ -15,7 +16,7 @@ namespace nportcmd.UI.Panel
         private readonly CheckBox lifetimeCheckBox;
         private readonly TextBox lifetimeTextBox;
 
-        public PasswordPolicyPanel_G2() : base("PANEL_ID_IDC_NPORT_PASSWORD_POLICY_G2", IDCStrings.ui_Panel_Multiconfig_IDC_PasswordPolicy_Title)
+        public PasswordPolicyPanel_G2() : base(Common.PANEL_ID_IDC_NPORT_PASSWORD_POLICY_G2, IDCStrings.ui_Panel_Multiconfig_IDC_PasswordPolicy_Title)
         {
             minimumLengthTextBox = AddText("IDC_PASSWORDPOLICY_MINIMUM_LENGTH_G2", IDCStrings.ui_Panel_Multiconfig_IDC_PasswordPolicy_Minimum_Length, 2);
             complexityCheckBoxes = new[]

@@ -1,4 +1,5 @@
 using mxstudio_interface.platform.Security;
+using nportcmd.Global;
 using nportcmd.Properties;
 using System.Windows.Forms;
 
@@ -20,7 +21,7 @@ namespace nportcmd.UI.Panel
         private readonly TextBox privacyPasswordTextBox;
         private readonly TextBox minPasswordLengthTextBox;
 
-        public SNMPAgentSettingPanel_G2() : base("PANEL_ID_IDC_NPORT_SNMP_G2", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Title_G2)
+        public SNMPAgentSettingPanel_G2() : base(Common.PANEL_ID_IDC_NPORT_SNMP_G2, IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Title_G2)
         {
             versionComboBox = AddCombo("IDC_SNMP_VERSION_G2", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Version, "V1, V2c, V3", "V1, V2c", "V3 only");
             AddText("IDC_SNMP_CONTACT_G2", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ContactName, 30);
@@ -113,7 +114,7 @@ namespace nportcmd.UI.Panel
         private readonly CheckBox snmpV1CheckBox;
         private readonly CheckBox snmpV2CheckBox;
 
-        public SNMPAgentSettingPanel_NP5000A() : base("PANEL_ID_IDC_NPORT_SNMP_NP5000A", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Title)
+        public SNMPAgentSettingPanel_NP5000A() : base(Common.PANEL_ID_IDC_NPORT_SNMP_NP5000A, IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Title)
         {
             snmpV1CheckBox = AddCheck("IDC_SNMP_VERSION1_NP5000A", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion1);
             snmpV2CheckBox = AddCheck("IDC_SNMP_VERSION2_NP5000A", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion2);

@@ -1,3 +1,4 @@
+using nportcmd.Global;
 using nportcmd.Properties;
 using System;
 using System.Windows.Forms;
@@ -12,7 +13,7 @@ namespace nportcmd.UI.Panel
 
         private readonly TextBox sysNameTextBox;
 
-        public SystemSettingPanel() : this("PANEL_ID_IDC_NPORT_SYSTEM", "IDC_NPORT_SYSTEM_SYSNAME", true)
+        public SystemSettingPanel() : this(Common.PANEL_ID_IDC_NPORT_SYSTEM, "IDC_NPORT_SYSTEM_SYSNAME", true)
         {
         }
 
@@ -41,7 +42,7 @@ namespace nportcmd.UI.Panel
     /// <summary>The server name of level 1 and 2 units (through the native library).</summary>
     public class SystemSettingPanel_NP5000A : SystemSettingPanel
     {
-        public SystemSettingPanel_NP5000A() : base("PANEL_ID_IDC_NPORT_SYSTEM_NP5000A", "IDC_NPORT_SYSTEM_SYSNAME_NP5000A", false)
+        public SystemSettingPanel_NP5000A() : base(Common.PANEL_ID_IDC_NPORT_SYSTEM_NP5000A, "IDC_NPORT_SYSTEM_SYSNAME_NP5000A", false)
         {
         }
     }

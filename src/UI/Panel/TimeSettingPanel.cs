@@ -1,4 +1,5 @@
 using nportcmd.Cmd.Process;
+using nportcmd.Global;
 using nportcmd.Properties;
 using System;
 using System.Globalization;
@@ -22,7 +23,7 @@ namespace nportcmd.UI.Panel
         private readonly TextBox dateTextBox;
         private readonly TextBox timeTextBox;
 
-        public TimeSettingPanel() : this("PANEL_ID_IDC_NPORT_TIME", "")
+        public TimeSettingPanel() : this(Common.PANEL_ID_IDC_NPORT_TIME, "")
         {
         }
 
@@ -78,7 +79,7 @@ namespace nportcmd.UI.Panel
     /// <summary>The same settings for level 4 units.</summary>
     public class TimeSettingPanel_G2 : TimeSettingPanel
     {
-        public TimeSettingPanel_G2() : base("PANEL_ID_IDC_NPORT_TIME_G2", "_G2")
+        public TimeSettingPanel_G2() : base(Common.PANEL_ID_IDC_NPORT_TIME_G2, "_G2")
         {
         }
     }

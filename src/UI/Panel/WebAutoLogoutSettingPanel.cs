@@ -1,4 +1,5 @@
 using mxstudio_interface.platform.Security;
+using nportcmd.Global;
 using nportcmd.Properties;
 using System.Windows.Forms;
 
@@ -12,7 +13,7 @@ namespace nportcmd.UI.Panel
 
         private readonly TextBox intervalTextBox;
 
-        public WebAutoLogoutSettingPanel() : base("PANEL_ID_IDC_NPORT_AUTO_LOGUT", IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_Title)
+        public WebAutoLogoutSettingPanel() : base(Common.PANEL_ID_IDC_NPORT_AUTO_LOGUT, IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_Title)
         {
             intervalTextBox = AddText("IDC.WEB.AUTO.LOGOUT", IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_Interval, 4);
             validationMessageLabel.Text = IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_Message;
@@ -53,7 +54,7 @@ namespace nportcmd.UI.Panel
         private readonly TextBox usersTextBox;
         private readonly TextBox sessionTimeTextBox;
 
-        public WebAutoLogoutSettingPanel_G2() : base("PANEL_ID_IDC_NPORT_AUTO_LOGUT_G2", IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_Title)
+        public WebAutoLogoutSettingPanel_G2() : base(Common.PANEL_ID_IDC_NPORT_AUTO_LOGUT_G2, IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_Title)
         {
             usersTextBox = AddText("IDC_WEB_AUTO_LOGOUT_USER_G2", IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_User, 1);
             sessionTimeTextBox = AddText("IDC_WEB_AUTO_LOGOUT_G2", IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_Session_Time, 4);
