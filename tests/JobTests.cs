@@ -199,17 +199,26 @@ namespace nportcmd.Tests
                 Assert.Equal(1, p.Handler.ActiveConfiguration("DIALOG.COMMON.REBOOT", dev, new List<MXstudioMetadata>(), null));
                 Assert.Equal(1, p.Restarts(1));
 
-                var snmp = new MXstudioMetadata("IDC_SNMP_VERSION2_NP5000A", "v2");
+                // A changed setting and a changed password go back to the factory's.
                 Assert.Equal(1, p.Handler.ActiveConfiguration("PANEL_ID_IDC_NPORT_SNMP_NP5000A", dev, new List<MXstudioMetadata> { new MXstudioMetadata("IDC_SNMP_VERSION2_NP5000A", "v2", 0) }, null));
                 Assert.Equal("Disable", p.Value(dev, "IDC_SNMP_VERSION2_NP5000A"));
+                var password = p.Panel("PANEL_ID_IDC_NPORT_SET_PASSWORD");
+                Ui.Text(password, "OldPasswordField", "Unit1pass");
+                Ui.Text(password, "NewPasswordField", "Nova2027x");
+                Ui.Text(password, "RetypePasswordField", "Nova2027x");
+                Assert.Equal(1, p.Apply(dev, password));
                 Assert.Equal(1, p.Handler.ActiveConfiguration("DIALOG.COMMON.FACTORYDEFAULT", dev, new List<MXstudioMetadata>(), null));
-                Assert.Equal("Enable", p.Value(dev, "IDC_SNMP_VERSION2_NP5000A"));
-                Assert.Equal(2, p.Restarts(1));
+                Assert.Equal(3, p.Restarts(1));
+                Assert.False(dev.Unlock("admin", "Nova2027x"));
+                Assert.Equal("Enable", p.Value(p.Unlocked(1), "IDC_SNMP_VERSION2_NP5000A"));
 
                 // Level 0 units are reset over SNMP, then restarted.
                 var level0 = p.Unlocked(0);
+                var sysname = new List<MXstudioMetadata> { new MXstudioMetadata("IDC_NPORT_SYSTEM_SYSNAME", "", "temp-name") };
+                Assert.Equal(1, p.Handler.ActiveConfiguration("PANEL_ID_IDC_NPORT_SYSTEM", level0, sysname, null));
+                Assert.Equal("temp-name", p.Value(level0, "IDC_NPORT_SYSTEM_SYSNAME"));
                 Assert.Equal(1, p.Handler.ActiveConfiguration("DIALOG.COMMON.FACTORYDEFAULT", level0, new List<MXstudioMetadata> { new MXstudioMetadata("COMMON.FACTORYDEFAULT", "", 1) }, null));
-                Assert.Contains("oid.1.3.6.1.4.1.8691.2.8.1.5.3.2.1.0=1", File.ReadAllLines(p.Units.File(0)));
+                Assert.Equal("unit-level0", p.Value(level0, "IDC_NPORT_SYSTEM_SYSNAME"));
                 Assert.Equal(1, p.Restarts(0));
             }
         }

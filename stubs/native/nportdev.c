@@ -16,8 +16,8 @@ typedef void (*info_cb)(const char *info);
 typedef void (*firmware_cb)(const char *mac, int status, int progress, const char *description);
 typedef void (*network_cb)(const char *data, int len);
 
-#define MAX_LINES 200
-#define LINE_LEN 400
+#define MAX_LINES 512
+#define LINE_LEN 256
 
 typedef struct {
     char path[1024];
@@ -87,6 +87,12 @@ static int put(unit_t *u, const char *key, const char *value)
     }
     snprintf(u->lines[i], LINE_LEN, "%s=%s", key, safe(value));
     return 1;
+}
+
+/* Where a password goes: a unit that takes a new one only when it restarts keeps it aside until then. */
+static const char *password_key(const unit_t *u, const char *key)
+{
+    return strcmp(key, "password") == 0 && strcmp(get_or(u, "password_at_restart", "0"), "1") == 0 ? "pending.password" : key;
 }
 
 static int is_unit_file(const char *name)
@@ -425,13 +431,10 @@ int dll_set_setting(const char *ip, const char *mac, const char *user, const cha
     unit_t u;
     (void)ip;
     if (open_unit(mac, user, password, &u) != 0 || !key || strchr(key, '=') || strchr(safe(value), '\n')) return -1;
-    /* A unit that takes a new password only when it restarts keeps it aside until then. */
-    if (strcmp(key, "password") == 0 && strcmp(get_or(&u, "password_at_restart", "0"), "1") == 0)
-        key = "pending.password";
-    return put(&u, key, value) && save(&u) ? 0 : -1;
+    return put(&u, password_key(&u, key), value) && save(&u) ? 0 : -1;
 }
 
-/* Puts back every value the unit keeps a factory copy of (factory.KEY=VALUE). */
+/* Puts back every setting's factory value (factory.KEY=VALUE); the password as a new one would go. */
 int dll_factory_default(const char *ip, const char *mac, const char *user, const char *password)
 {
     unit_t u;
@@ -445,7 +448,7 @@ int dll_factory_default(const char *ip, const char *mac, const char *user, const
             char *eq = strchr(line, '=');
             if (!eq) continue;
             *eq = 0;
-            put(&u, line, eq + 1);
+            put(&u, password_key(&u, line), eq + 1);
         }
     return save(&u) ? 0 : -1;
 }

@@ -32,6 +32,9 @@ namespace mxstudio_lib_snmp
 
     public static class SnmpCommand
     {
+        /// <summary>The units' factory-default object: set, it makes the unit put back its factory values at its next restart.</summary>
+        private const string FactoryDefaultOid = "1.3.6.1.4.1.8691.2.8.1.5.3.2.1.0";
+
         private static string UnitsFolder
         {
             get
@@ -74,7 +77,10 @@ namespace mxstudio_lib_snmp
             return reply;
         }
 
-        /// <summary>Writes every value; an INTEGER that is not a number fails the whole set.</summary>
+        /// <summary>
+        /// Writes every value; an INTEGER that is not a number fails the whole set. The factory-default
+        /// object keeps each factory value (factory.KEY=VALUE) aside for the restart (pending.KEY=VALUE).
+        /// </summary>
         public static SnmpSettingReturnStatus SnmpSetRequest(SetRequestTarget target)
         {
             string unit = FindUnit(target.DeviceIp);
@@ -86,7 +92,13 @@ namespace mxstudio_lib_snmp
                 int number;
                 if (v.DataType == SnmpSettingDataType.INTEGER && !int.TryParse(v.Value, out number))
                     return SnmpSettingReturnStatus.Snmp_Set_Fail;
-                string prefix = Key(new ObjectIdentifier(v.Oid).ToString()) + "=";
+                string oid = new ObjectIdentifier(v.Oid).ToString();
+                if (oid == FactoryDefaultOid)
+                {
+                    lines.AddRange(lines.Where(l => l.StartsWith("factory.")).Select(l => "pending." + l.Substring(8)).ToList());
+                    continue;
+                }
+                string prefix = Key(oid) + "=";
                 int at = lines.FindIndex(l => l.StartsWith(prefix));
                 if (at < 0)
                     lines.Add(prefix + v.Value);
