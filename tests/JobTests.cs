@@ -267,6 +267,26 @@ namespace nportcmd.Tests
                 var panel = (MXstudioSecurityWizardSettingPanelInterface)wizard.GetSecurityPanel(new SecurityItem("SECURITY.ITEM.IDC.PASSWORDPOLICY.G2", ""));
                 panel.SetUiSecurityWizardDefault(level2);
                 Assert.True(panel.ValidatePanelSettingForSecurityWizard(level2));
+
+                // The host applies each item's panel, as the profile's defaults set it, to the selection.
+                var unit = p.Unlocked(4);
+                File.WriteAllText(p.Units.File(4), File.ReadAllText(p.Units.File(4)).Replace("web.autologout=5", "web.autologout=44"));
+                Ui.Dismissing(() =>
+                {
+                    foreach (var item in wizard.GetAllSecurityItems(g2))
+                    {
+                        var itemPanel = wizard.GetSecurityPanel(item);
+                        var wizardPanel = (MXstudioSecurityWizardSettingPanelInterface)itemPanel;
+                        itemPanel.OnLoadSettings(unit);
+                        wizardPanel.SetUiSecurityWizardDefault(level2);
+                        if (wizardPanel.ValidatePanelSettingForSecurityWizard(level2))
+                            Assert.Equal(1, p.Handler.ActiveConfiguration(itemPanel.Id, unit, itemPanel.GetConfigurationData(), null));
+                    }
+                });
+                wizard.FinishSecurityWizard(g2);
+                p.Handler.OnMultipleSettingFinished();
+                Assert.Equal("5", p.Value(unit, "IDC_WEB_AUTO_LOGOUT_G2"));
+                Assert.Equal("Enable", p.Value(unit, "IDC.ACCOUNT.LOCKOUT.ENABLE_G2"));
             }
         }
 

@@ -23,6 +23,7 @@ namespace host
         private const int DefaultTimeout = 3000;
         private readonly NPortCmd handler = new NPortCmd();
         private readonly Dictionary<string, MXstudioDevice> units = new Dictionary<string, MXstudioDevice>();
+        private readonly Dictionary<string, MXstudioDevice> saved = new Dictionary<string, MXstudioDevice>();
         private readonly TextWriter output;
 
         public Host(TextWriter output)
@@ -81,7 +82,7 @@ namespace host
             {
                 Execute(words[0], words.Skip(1).ToArray());
             }
-            catch (ArgumentException error)
+            catch (Exception error) when (error is ArgumentException || error is FormatException || error is OverflowException)
             {
                 output.WriteLine("error: " + error.Message);
             }
@@ -144,8 +145,16 @@ namespace host
                 case "restarts": Restarts(); break;
                 case "reset": handler.Reset(); units.Clear(); output.WriteLine("unit table cleared"); break;
                 case "delete": output.WriteLine("delete: " + handler.DeleteDeviceByMac(Unit(args[0]).Mac)); units.Remove(Unit(args[0]).Mac); break;
-                case "save": handler.SavePreviousHashTable(Unit(args[0])); output.WriteLine("saved"); break;
-                case "restore": handler.LoadPreviousDevTable(); output.WriteLine("restored"); break;
+                case "save": handler.SavePreviousHashTable(saved[Unit(args[0]).Mac] = Unit(args[0])); output.WriteLine("saved"); break;
+                case "restore":
+                    handler.LoadPreviousDevTable();
+                    foreach (MXstudioDevice d in saved.Values)
+                    {
+                        units[d.Mac] = d;
+                    }
+                    saved.Clear();
+                    output.WriteLine("restored");
+                    break;
                 case "query": Query(args.Length > 0 ? Unit(args[0]) : null); break;
                 default: output.WriteLine("error: unknown command " + command + "; type help"); break;
             }
@@ -333,7 +342,7 @@ namespace host
             foreach (MXstudioMetadata entry in data.Where(e => values.ContainsKey(e.GetTag()) && panel.Controls.Find(e.GetTag(), true).Length == 0))
             {
                 string text = values[entry.GetTag()];
-                entry.SetValue(entry.GetValue() is int ? (object)int.Parse(text) : entry.GetValue() is bool ? (object)bool.Parse(text) : text);
+                entry.SetValue(entry.GetValue() is int ? (object)int.Parse(text) : entry.GetValue() is bool ? (object)(text == "1" || text != "0" && bool.Parse(text)) : text);
             }
             Print(data);
             return handler.ActiveConfiguration(panel.Id, dev, data, null);
@@ -363,21 +372,41 @@ namespace host
                 output.WriteLine("profile {0} ({1}): {2}", profile.GetTag(), profile.DisplayName, string.Join(", ", profile.Items.Select(i => i.GetTag())));
             }
             SecurityProfile chosen = profiles.FirstOrDefault(p => profileName == null || p.GetTag() == "SECURITY.PROFILE." + profileName.ToUpperInvariant());
+            if (profileName != null && chosen == null)
+            {
+                throw new ArgumentException("no profile " + profileName + " for this selection");
+            }
             foreach (SecurityItem item in wizard.GetAllSecurityItems(selection))
             {
                 MXstudioSettingPanel panel = wizard.GetSecurityPanel(item);
                 string rule = "";
+                bool pass = false;
                 MXstudioSecurityWizardSettingPanelInterface wizardPanel = panel as MXstudioSecurityWizardSettingPanelInterface;
                 if (wizardPanel != null && chosen != null)
                 {
                     // Like the host, show the first unit's values before the profile's defaults.
                     panel.OnLoadSettings(selection[0]);
                     wizardPanel.SetUiSecurityWizardDefault(chosen);
-                    rule = wizardPanel.ValidatePanelSettingForSecurityWizard(chosen) ? "  defaults pass" : "  defaults need input";
+                    pass = wizardPanel.ValidatePanelSettingForSecurityWizard(chosen);
+                    rule = pass ? "  defaults pass" : "  defaults need input";
                 }
                 output.WriteLine("item {0} ({1}): {2}{3}", item.GetTag(), item.DisplayName, panel == null ? "(no panel)" : panel.Id, rule);
+                if (profileName != null)
+                {
+                    // A named profile is applied: the panel as its defaults set it goes to every unit.
+                    List<MXstudioMetadata> data = pass ? panel.GetConfigurationData() : null;
+                    foreach (MXstudioDevice d in selection)
+                    {
+                        output.WriteLine("  {0}: {1}", d.Ip, pass ? "applied " + handler.ActiveConfiguration(panel.Id, d, data, null) : "skipped");
+                    }
+                }
             }
             wizard.FinishSecurityWizard(selection);
+            if (profileName != null)
+            {
+                handler.OnMultipleSettingFinished();
+                output.WriteLine("finished: changed units restarted");
+            }
         }
 
         /// <summary>How often each simulated unit has restarted (read from the unit files).</summary>
