@@ -26,7 +26,7 @@ namespace nportcmd.UI.Panel
             {
                 return Refuse(IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_Interval_Notnumberic, IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_MessageInterval);
             }
-            if (interval < MinInterval || interval > MaxInterval)
+            if (!InRange(intervalTextBox, MinInterval, MaxInterval))
             {
                 return Refuse(IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_Range, IDCStrings.ui_Panel_Multiconfig_IDC_WebAutoLogout_MessageInterval);
             }
