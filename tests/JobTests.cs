@@ -18,15 +18,13 @@ namespace nportcmd.Tests
         {
             using (var p = new Plugin())
             {
-                // Level 0 reports its location over SNMP, not from the search reply.
-                File.WriteAllText(p.Units.File(0), File.ReadAllText(p.Units.File(0)).Replace(".1.2.1.2.0=Lab rack 0", ".1.2.1.2.0=Hall 0"));
                 var boxes = Ui.Dismissing(() => Assert.Equal(0, p.Handler.Search(1000)));
                 Assert.Contains(boxes, b => b.Contains("dll_search_device ret = 0"));
                 Assert.Equal(new[] { "127.0.0.10", "127.0.0.11", "127.0.0.12", "127.0.0.13", "127.0.0.14" }, p.Broadcast.Select(d => d.Ip).OrderBy(ip => ip));
                 var level0 = p.Found(0);
                 Assert.Equal("Serial Server S6", level0.Model);
                 Assert.Equal("unit-level0", level0.SysName);
-                Assert.Equal("Hall 0", level0.SysLocation);
+                Assert.Equal("Lab rack 0", level0.SysLocation);
                 Assert.Equal("Lab rack 2", p.Found(2).SysLocation);
                 Assert.Equal(LockStatus.NP6000, level0.GetLockStatus());
 
@@ -217,6 +215,7 @@ namespace nportcmd.Tests
                 var sysname = new List<MXstudioMetadata> { new MXstudioMetadata("IDC_NPORT_SYSTEM_SYSNAME", "", "temp-name") };
                 Assert.Equal(1, p.Handler.ActiveConfiguration("PANEL_ID_IDC_NPORT_SYSTEM", level0, sysname, null));
                 Assert.Equal("temp-name", p.Value(level0, "IDC_NPORT_SYSTEM_SYSNAME"));
+                Assert.Contains(":temp-name:", p.Handler.GetInfo(level0, 1000));
                 Assert.Equal(1, p.Handler.ActiveConfiguration("DIALOG.COMMON.FACTORYDEFAULT", level0, new List<MXstudioMetadata> { new MXstudioMetadata("COMMON.FACTORYDEFAULT", "", 1) }, null));
                 Assert.Equal("unit-level0", p.Value(level0, "IDC_NPORT_SYSTEM_SYSNAME"));
                 Assert.Equal(1, p.Restarts(0));

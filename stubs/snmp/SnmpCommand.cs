@@ -1,6 +1,7 @@
 // Stand-in for the host's SNMP helper library (mxstudio_lib_snmp). Gets and sets are answered
 // from the simulated units' SNMP values (oid.OID=VALUE lines of the unit files in the folder
-// NPORTCMD_UNITS names, default stubs/devices); a unit that is not there does not respond.
+// NPORTCMD_UNITS names, default stubs/devices; the server name and location are the name= and
+// location= lines); a unit that is not there does not respond.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,9 +54,15 @@ namespace mxstudio_lib_snmp
                 .FirstOrDefault(f => File.ReadAllLines(f).Contains("ip=" + ip));
         }
 
+        /// <summary>The unit file's key of an object: the server name and location are the unit's own name and location lines.</summary>
         private static string Key(string oid)
         {
-            return "oid." + oid.TrimStart('.');
+            switch (oid.TrimStart('.'))
+            {
+                case "1.3.6.1.4.1.8691.2.8.1.2.1.1.0": return "name";
+                case "1.3.6.1.4.1.8691.2.8.1.2.1.2.0": return "location";
+                default: return "oid." + oid.TrimStart('.');
+            }
         }
 
         /// <summary>The values asked for, or null when the unit does not answer or lacks one of them.</summary>
