@@ -29,11 +29,7 @@ namespace nportcmd.UI.Panel
         /// <summary>Both consoles are unencrypted, so the wizard closes both and keeps them closed.</summary>
         public void SetUiSecurityWizardDefault(SecurityProfile profile)
         {
-            foreach (CheckBox box in new[] { enableHttpCheckBox, enableTelnetCheckBox })
-            {
-                box.Checked = false;
-                box.Enabled = false;
-            }
+            TurnOffAndLock(enableHttpCheckBox, enableTelnetCheckBox);
         }
 
         public bool ValidatePanelSettingForSecurityWizard(SecurityProfile profile)
@@ -72,13 +68,9 @@ namespace nportcmd.UI.Panel
         /// <summary>The wizard keeps HTTPS open and closes the unencrypted HTTP and Telnet.</summary>
         public void SetUiSecurityWizardDefault(SecurityProfile profile)
         {
-            enableHttpCheckBox.Checked = false;
-            enableTelnetCheckBox.Checked = false;
+            TurnOffAndLock(enableHttpCheckBox, enableTelnetCheckBox);
             enableHttpsCheckBox.Checked = true;
-            foreach (CheckBox box in new[] { enableHttpCheckBox, enableHttpsCheckBox, enableTelnetCheckBox })
-            {
-                box.Enabled = false;
-            }
+            enableHttpsCheckBox.Enabled = false;
         }
 
         public bool ValidatePanelSettingForSecurityWizard(SecurityProfile profile)
@@ -117,11 +109,7 @@ namespace nportcmd.UI.Panel
         /// <summary>The wizard closes the unauthenticated search and WINS services.</summary>
         public void SetUiSecurityWizardDefault(SecurityProfile profile)
         {
-            foreach (CheckBox box in new[] { searchServiceCheckBox, winsCheckBox })
-            {
-                box.Checked = false;
-                box.Enabled = false;
-            }
+            TurnOffAndLock(searchServiceCheckBox, winsCheckBox);
         }
 
         public bool ValidatePanelSettingForSecurityWizard(SecurityProfile profile)

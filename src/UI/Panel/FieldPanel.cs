@@ -185,6 +185,16 @@ namespace nportcmd.UI.Panel
             return int.TryParse(box.Text, out value) && value >= min && value <= max;
         }
 
+        /// <summary>Clears the boxes and keeps them cleared: the security wizard's default for a service it closes.</summary>
+        protected static void TurnOffAndLock(params CheckBox[] boxes)
+        {
+            foreach (CheckBox box in boxes)
+            {
+                box.Checked = false;
+                box.Enabled = false;
+            }
+        }
+
         public void OnValidationFailed(SecurityProfile profile)
         {
             validationMessageLabel.Visible = true;
