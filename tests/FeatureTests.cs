@@ -106,6 +106,15 @@ namespace nportcmd.Tests
                     Assert.Equal("255.255.255.255", table[1].Cells[3].Value);
                     Assert.Equal(true, table[1].Cells[1].Value);
                 }
+                // An address still being typed in its cell when the user applies is kept.
+                var typed = RoundTrip(p, p.Unlocked(1), "PANEL_ID_IDC_NPORT_ACCESSIBLE_IP_NP5000A", x =>
+                {
+                    var grid = Field<DataGridView>(x, "accessibleIPTable");
+                    grid.CurrentCell = grid.Rows[2].Cells[2];
+                    grid.BeginEdit(false);
+                    grid.EditingControl.Text = "10.0.0.9";
+                });
+                Assert.Equal("10.0.0.9", Field<DataGridView>(typed, "accessibleIPTable").Rows[2].Cells[2].Value);
             }
         }
 
@@ -182,6 +191,10 @@ namespace nportcmd.Tests
                 });
                 Assert.True(Ticked(plain, "oneDigitCheckBox") && Ticked(plain, "complexityCheckBox"));
                 Assert.Equal("6", TextOf(plain, "minimumLengthTextBox"));
+                // Complexity turned off with a sub-option still on loads back off.
+                var off = RoundTrip(p, p.Unlocked(0), "PANEL_ID_IDC_NPORT_PASSWORD_POLICY", x => Tick(x, "complexityCheckBox", false));
+                Assert.False(Ticked(off, "complexityCheckBox"));
+                Assert.True(Ticked(off, "oneDigitCheckBox"));
                 var g2 = RoundTrip(p, p.Unlocked(4), "PANEL_ID_IDC_NPORT_PASSWORD_POLICY_G2", x => Text(x, "IDC_PASSWORDPOLICY_MINIMUM_LENGTH_G2", "12"));
                 Assert.Equal("12", TextOf(g2, "IDC_PASSWORDPOLICY_MINIMUM_LENGTH_G2"));
             }

@@ -97,6 +97,19 @@ namespace nportcmd.Tests
             Assert.True(Ui.Field<CheckBox>(snmp, "CkbSnmpV1").Enabled);
             snmp.SetUiSecurityWizardDefault(level1);
             Assert.False(Ui.Field<CheckBox>(snmp, "CkbSnmpV1").Enabled);
+            snmp.OnValidationFailed(level1);
+            Assert.Equal("Unless one SNMP version should be selected", Ui.Field<Label>(snmp, "warningLabel").Text);
+            // Auth on and every key typed, but privacy left at Disable: v3 sends unencrypted.
+            foreach (var name in new[] { "roUserTextBox", "roPasswordTextBox", "roPrivacyTextBox", "rwUserTextBox", "rwPasswordTextBox", "rwPrivacyTextBox", "readCommunityTextBox", "writeCommunityTextBox" })
+                Ui.Field<TextBox>(snmp, name).Text = "operator1";
+            Ui.Field<ComboBox>(snmp, "roAuthComboBox").SelectedIndex = 1;
+            Ui.Field<ComboBox>(snmp, "rwAuthComboBox").SelectedIndex = 2;
+            Ui.Field<ComboBox>(snmp, "roPrivacyModeComboBox").SelectedIndex = 0;
+            Ui.Field<ComboBox>(snmp, "rwPrivacyModeComboBox").SelectedIndex = 0;
+            Assert.False(snmp.ValidatePanelSettingForSecurityWizard(level1));
+            Ui.Field<ComboBox>(snmp, "roPrivacyModeComboBox").SelectedIndex = 1;
+            Ui.Field<ComboBox>(snmp, "rwPrivacyModeComboBox").SelectedIndex = 2;
+            Assert.True(snmp.ValidatePanelSettingForSecurityWizard(level1));
         }
     }
 }

@@ -36,6 +36,10 @@ namespace nportcmd.Tests
             foreach (var name in new[] { "NewPasswordField", "RetypePasswordField" })
                 Ui.Field<TextBox>(panel, name).Text = "selmeria";
             Assert.False(panel.ValidatePanelSettingForSecurityWizard(null));
+            // Under the minimum length of 4 that the panel's warning states.
+            foreach (var name in new[] { "NewPasswordField", "RetypePasswordField" })
+                Ui.Field<TextBox>(panel, name).Text = "abc";
+            Assert.False(panel.ValidatePanelSettingForSecurityWizard(null));
             foreach (var name in new[] { "NewPasswordField", "RetypePasswordField" })
                 Ui.Field<TextBox>(panel, name).Text = "Str0ng!pw";
             Assert.True(panel.ValidatePanelSettingForSecurityWizard(null));

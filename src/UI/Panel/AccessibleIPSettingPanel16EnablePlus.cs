@@ -179,11 +179,10 @@ namespace nportcmd.UI.Panel
         /// </summary>
         public override Boolean BeforeExec()
         {
-            // Cancelling discards any text still being typed, so validation and saving see only
-            // committed cell values.
+            // Ending the edit commits any text still being typed, so validation and saving see it.
             if (true == this.accessibleIPTable.IsCurrentCellInEditMode)
             {
-                this.accessibleIPTable.CancelEdit();
+                this.accessibleIPTable.EndEdit();
             }
 
             String ipString;

@@ -20,10 +20,10 @@ namespace nportcmd.UI.Panel
         private const int MAXIMUM_PASSWORD_LENGTH = 16;
 
         /// <summary>
-        /// Shared across all instances of the panel; set to 1 by SetUiSecurityWizardDefault and
-        /// never cleared in this class.
+        /// Set to 1 by SetUiSecurityWizardDefault on the wizard's own panel instance; other
+        /// instances keep 0.
         /// </summary>
-        private static int isWizard = 0;
+        private int isWizard = 0;
 
         private IContainer components = null;
         private TableLayoutPanel tableLayoutPanel1;
@@ -82,9 +82,7 @@ namespace nportcmd.UI.Panel
             }
             else
             {
-                // isWizard is static, so once any panel enters wizard mode every instance stops
-                // auto-unchecking 'Complexity check' when all sub-items are cleared; it is never
-                // reset to 0 here.
+                // A panel in wizard mode keeps 'Complexity check' on when all sub-items are cleared.
                 if (isWizard != 1)
                 {
                     // Unchecking 'Complexity check' disables all three sub-items through its
@@ -311,6 +309,7 @@ namespace nportcmd.UI.Panel
         public override bool OnLoadSettings(MXstudioDevice dev)
         {
             List<MXstudioMetadata> metadatas = CreateInformationOverviewMetadata();
+            bool complexityEnabled = false;
 
             foreach (MXstudioMetadata metadata in metadatas)
             {
@@ -335,10 +334,10 @@ namespace nportcmd.UI.Panel
                         {
                             if (metadata.GetValue().Equals("Enable"))
                             {
-                                // Complexity is loaded before the sub-items, so their
-                                // CheckedChanged handlers run afterward and can re-check
-                                // complexity if any sub-item is enabled, even when the device
-                                // reported it disabled.
+                                // Complexity is loaded before the sub-items, whose CheckedChanged
+                                // handlers can change it; the device's value is put back after
+                                // the loop.
+                                complexityEnabled = true;
                                 this.complexityCheckBox.Checked = true;
                             }
                             else
@@ -389,6 +388,7 @@ namespace nportcmd.UI.Panel
                         break;
                 }
             }
+            this.complexityCheckBox.Checked = complexityEnabled;
 
             return true;
         }

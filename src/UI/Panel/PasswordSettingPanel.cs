@@ -168,10 +168,10 @@ namespace nportcmd.UI.Panel
         {
             if (validateInput())
             {
-                // Only reached once new and confirmed passwords match. An empty new password, or
-                // one equal to this literal, fails the security wizard check even though it
-                // matches its confirmation.
-                if (this.NewPasswordField.Text.Length == 0 || this.NewPasswordField.Text.Equals("selmeria"))
+                // Only reached once new and confirmed passwords match. A new password shorter
+                // than the 4 characters the warning asks for, or one equal to this literal, fails
+                // the security wizard check even though it matches its confirmation.
+                if (this.NewPasswordField.Text.Length < 4 || this.NewPasswordField.Text.Equals("selmeria"))
                 {
                     return false;
                 }

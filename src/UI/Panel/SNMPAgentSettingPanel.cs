@@ -434,9 +434,9 @@ namespace nportcmd.UI.Panel
 		}
 
 		/// <summary>
-		/// Passes only when the basic validation succeeds, v3 is on, both users have auth enabled,
-		/// all six v3 text fields are filled, and neither community keeps its default value. If v3
-		/// is off, this always fails.
+		/// Passes only when the basic validation succeeds, v3 is on, both users have auth and
+		/// privacy enabled, all six v3 text fields are filled, and neither community keeps its
+		/// default value. If v3 is off, this always fails.
 		/// </summary>
 		public bool ValidatePanelSettingForSecurityWizard(SecurityProfile profile)
 		{
@@ -446,9 +446,8 @@ namespace nportcmd.UI.Panel
 				{
 					int rOAuth = GetROAuth(this);
 					int rWAuth = GetRWAuth(this);
-					// Only the auth modes are required here. Privacy mode may stay Disable as long
-					// as the privacy text fields are non-empty.
-					if (rOAuth == 0 || rOAuth == 0 || rWAuth == 0 || rWAuth == 0)
+					// Both users need an auth mode and a privacy mode other than Disable.
+					if (rOAuth == 0 || GetROPrivacyMode(this) == 0 || rWAuth == 0 || GetRWPrivacyMode(this) == 0)
 					{
 						return false;
 					}
@@ -540,9 +539,9 @@ namespace nportcmd.UI.Panel
 
 		public void chkSNMPVersion()
 		{
-			// Clears the warning text, which CleanDataItems and the validation callbacks then show
-			// or hide through Visible only.
-			warningLabel.Text = "";
+			// Puts back the warning text, which CleanDataItems and the validation callbacks then
+			// show or hide through Visible only.
+			warningLabel.Text = IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Validation_Message;
 			if (CkbSnmpV3.Checked)
 			{
 				roUserTextBox.Enabled = true;

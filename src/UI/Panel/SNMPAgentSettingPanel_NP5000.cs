@@ -203,9 +203,8 @@ namespace nportcmd.UI.Panel
 
         public void chkSNMPVersion()
         {
-            // Clears the warning text, so a later OnValidationFailed shows an empty label unless
-            // the text is set again.
-            this.warningLabel.Text = "";
+            // Puts back the warning text, which a later OnValidationFailed shows.
+            this.warningLabel.Text = IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Validation_Message;
         }
 
         private void SetTextBoxLimit(TextBox tb, int max) 
@@ -226,9 +225,13 @@ namespace nportcmd.UI.Panel
         {
             this.LimitTxtLen();
         }
+        private void locationTextBox_KeyUp(object sender, KeyEventArgs e)
+        {
+            this.LimitTxtLen();
+        }
         /// <summary>
-        /// Runs on KeyUp of the contact and community boxes only, so location text is trimmed to 40
-        /// only when one of those two boxes gets a key release; pasted text stays long until then.
+        /// Runs on KeyUp of the contact, location and community boxes, trimming each box to its
+        /// limit.
         /// </summary>
         private void LimitTxtLen()
         {
@@ -392,6 +395,7 @@ namespace nportcmd.UI.Panel
             this.locationTextBox.Name = "locationTextBox";
             this.locationTextBox.Size = new Size(150, 22);
             this.locationTextBox.TabIndex = 9;
+            this.locationTextBox.KeyUp += new KeyEventHandler(this.locationTextBox_KeyUp);
             // 
             // warningLabel
             // 
