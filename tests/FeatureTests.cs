@@ -170,6 +170,8 @@ namespace nportcmd.Tests
                 var snmp = RoundTrip(p, p.Unlocked(3), "PANEL_ID_IDC_NPORT_LOG_MANAGEMENT", x => Tick(x, "CkbConfigLogRemote", true));
                 Assert.True(Ticked(snmp, "CkbConfigLogRemote"));
                 Assert.True(Ticked(snmp, "CkbSysLogLocal"));
+                Assert.Equal("local use 6", TextOf(snmp, "sysLogFacilityComboBox"));
+                Assert.Equal("local use 6", p.Value(p.Unlocked(3), "IDC_SYSLOG_FACILITY"));
                 var np5000a = RoundTrip(p, p.Unlocked(1), "PANEL_ID_IDC_NPORT_LOG_MANAGEMENT_NP5000A", x => Tick(x, "IDC_OPMODE_LOG_LOCAL_NP5000A", true));
                 Assert.True(Ticked(np5000a, "IDC_OPMODE_LOG_LOCAL_NP5000A"));
                 var g2 = RoundTrip(p, p.Unlocked(4), "PANEL_ID_IDC_NPORT_LOG_MANAGEMENT_G2", x => Text(x, "sysLogServer1TextBox", "127.0.0.2"));

@@ -81,8 +81,14 @@ namespace nportcmd.Tests
                 Assert.True(p.Found(2).Unlock("admin", ""));
                 Assert.False(p.Found(1).Unlock("admin", ""));
                 Assert.False(p.Found(0).Unlock("guest", "Unit0pass"));
-                foreach (int level in new[] { 0, 1, 3 })
+                foreach (int level in new[] { 0, 3 })
                     p.Unlocked(level);
+
+                // A masked unit whose password was emptied unlocks, though the info query, sent
+                // with no login, fails: its details stay masked, not another unit's.
+                File.WriteAllText(p.Units.File(1), File.ReadAllText(p.Units.File(1)).Replace("\npassword=Unit1pass", "\npassword="));
+                Assert.True(p.Found(1).Unlock("admin", ""));
+                Assert.Equal("**********", p.Found(1).SysName);
             }
         }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using mxstudio_interface.platform.data;
 using nportcmd.Cmd.Process;
 using Xunit;
@@ -54,6 +55,17 @@ namespace nportcmd.Tests
                 var name = new MXstudioMetadata("IDC_NPORT_SYSTEM_SYSNAME", "Name");
                 Assert.True(snmp.getGeneralData(dev, name));
                 Assert.Equal("rack-7", name.GetValue());
+                Assert.Equal(Encoding.UTF8.GetBytes("rack-7"), snmp.getByteSettings(dev.Ip, "IDC_NPORT_SYSTEM_SYSNAME", new[] { 1000 }));
+
+                // A value the unit rejects (a fraction for an integer object) is a failure.
+                var fraction = new List<MXstudioMetadata> { new MXstudioMetadata("IDC_NPORT_TIME_TIMEZONE", "Zone", 2.5) };
+                Assert.NotEqual(1, snmp.setGeneralData(dev, fraction));
+                Assert.NotEqual(1, snmp.setDividedData(dev, fraction));
+                // A switch given as a bool goes out as 1.
+                Assert.Equal(1, snmp.setDividedData(dev, new List<MXstudioMetadata> { new MXstudioMetadata("IDC.ACCESSIBLEIP.ENABLE_ACCESSIBLEIP", "Enable", true) }));
+                var enable = new MXstudioMetadata("IDC.ACCESSIBLEIP.ENABLE_ACCESSIBLEIP", "Enable");
+                Assert.True(snmp.getAccessibleIPTable(dev, enable));
+                Assert.Equal("Enable", enable.GetValue());
             }
         }
 

@@ -710,10 +710,11 @@ namespace nportcmd.Cmd
             // Is able to find the device? //
             DllProcessor.dll_set_arp_route_table(dev.Ip, dev.Mac);
             // Counters are only kept once a run has registered units. An unknown MAC starts at 0
-            // (the TryGetValue default) and ends at 1, which marks it for restart.
+            // (the TryGetValue default) and ends at 1, which marks it for restart. A change that
+            // is not applied puts the counter back after the switch.
+            int flag = 0;
             if (dev_reboot_flag.Count() != 0)
             {
-                int flag;
                 dev_reboot_flag.TryGetValue(dev.Mac, out flag);
                 dev_reboot_flag[dev.Mac] = flag + 1;
             }
@@ -1113,6 +1114,10 @@ namespace nportcmd.Cmd
                 default:
                     break;
             }
+            if (ret != 1 && dev_reboot_flag.ContainsKey(dev.Mac))
+            {
+                dev_reboot_flag[dev.Mac] = flag;
+            }
             // The ARP entry added before the switch is removed on every path that reaches the
             // switch.
             DllProcessor.dll_delete_arp_table(dev.Ip, dev.Mac);
@@ -1416,6 +1421,7 @@ namespace nportcmd.Cmd
             DllProcessor._get_network_config_callback = new DllProcessor.GET_NETWORK_CONFIG_CALLBACK(get_network_config_callback);
 
             DllProcessor.dll_set_arp_route_table(dev.Ip, dev.Mac);
+            networkInfo_byte = null;
             DllProcessor.dll_get_network_config(
                 DllProcessor._get_network_config_callback,
                 dev.Ip,
@@ -1425,8 +1431,7 @@ namespace nportcmd.Cmd
             );
             DllProcessor.dll_delete_arp_table(dev.Ip, dev.Mac);
 
-            // networkInfo_byte is set by the callback. If the callback never ran, it can still
-            // hold an earlier reply.
+            // networkInfo_byte is set by the callback; it stays null if the callback never ran.
             if (networkInfo_byte != null)
             {
                 try
@@ -1604,31 +1609,31 @@ namespace nportcmd.Cmd
             if (dev.Serial == "**********")
             {
                 // device refreshed.SysName;SysLocation;Serial;firmware 
-                GetInfo(dev, 0);
+                string refreshed = GetInfo(dev, 0);
                 string temp = "";
                 try
                 {
-                    temp = this.device_info;
+                    temp = refreshed ?? "";
                 }
                 catch (Exception)
                 {
                 }
-                // The info string is split on ':' and fields 1 to 4 are used, so it needs at least
-                // five fields. If GetInfo failed, device_info may be null or an older value.
+                // The info string is split on ':' and fields 1 to 4 are used. A failed query gives
+                // no fields, and a shorter reply sets only the fields it has.
                 string[] info_array = temp.Split(new Char[] { ':' });
-                if (info_array[1] != null)
+                if (info_array.Length > 1)
                 {
                     dev.SysName = info_array[1];
                 }
-                if (info_array[2] != null)
+                if (info_array.Length > 2)
                 {
                     dev.SysLocation = info_array[2];
                 }
-                if (info_array[3] != null)
+                if (info_array.Length > 3)
                 {
                     dev.Serial = info_array[3];
                 }
-                if (info_array[4] != null)
+                if (info_array.Length > 4)
                 {
                     dev.FirmwareVersion = info_array[4];
                 }

@@ -84,7 +84,7 @@ namespace nportcmd.Cmd.Process
             }
             else
             {
-                return sysObjectID;
+                return null;
             }
         }
 
@@ -133,7 +133,7 @@ namespace nportcmd.Cmd.Process
         /// <param name="dev"></param>
         /// <param name="Lmetadata"></param> 
         /// <param name="retryInterval"></param>
-        /// <returns>1 on success, -1 if a tag has no oid, -2 if the device does not respond</returns>
+        /// <returns>1 on success, -1 if a tag has no oid, -2 if the device does not respond or rejects the set</returns>
         public int setSettings(MXstudioDevice dev, 
                                         List<MXstudioMetadata> Lmetadata, 
                                         int[] retryInterval)
@@ -214,9 +214,8 @@ namespace nportcmd.Cmd.Process
             ValueList.Add(saveOid);
             setTarget.ValueList = ValueList;
 
-            // Only a lack of response is reported as a failure. Any other return status from the
-            // set request counts as success and gives 1.
-            if (SnmpCommand.SnmpSetRequest(setTarget) == SnmpSettingReturnStatus.Snmp_Set_Noresponse)
+            // A lack of response and a rejected set are both reported as failures.
+            if (SnmpCommand.SnmpSetRequest(setTarget) != SnmpSettingReturnStatus.Snmp_Set_Success)
             {
                 return -2;
             }
@@ -229,7 +228,7 @@ namespace nportcmd.Cmd.Process
         /// </summary>
         /// <param name="dev"></param>
         /// <param name="Lmetadata"></param>
-        /// <returns>1 on success, -1 if a tag has no oid, -2 if the device does not respond</returns>
+        /// <returns>1 on success, -1 if a tag has no oid, -2 if the device does not respond or rejects the set</returns>
         public int setGeneralData(MXstudioDevice dev, List<MXstudioMetadata> Lmetadata)
         {
             //先使用暫時性timeout時間
@@ -242,7 +241,7 @@ namespace nportcmd.Cmd.Process
         /// <param name="dev"></param>
         /// <param name="Lmetadata"></param> 
         /// <param name="retryInterval"></param>
-        /// <returns>1 on success, -1 if a tag has no oid, -2 if the device does not respond</returns>
+        /// <returns>1 on success, -1 if a tag has no oid, -2 if the device does not respond or rejects the set</returns>
         public int setDevidedSettings(MXstudioDevice dev,
                                                     List<MXstudioMetadata> Lmetadata,
                                                     int[] retryInterval)
@@ -291,8 +290,7 @@ namespace nportcmd.Cmd.Process
                         break;
                     default:
                         oid.Oid = result + ".0";
-                        // Unlike setSettings, booleans are not mapped here. A bool is sent as the
-                        // text "True" or "False" with type INTEGER.
+                        // As in setSettings, a bool is sent as the INTEGER 1 or 0.
                         if (e_metadata.GetValue() is string)
                         {
                             oid.Value = e_metadata.GetValue().ToString();
@@ -300,7 +298,7 @@ namespace nportcmd.Cmd.Process
                         }
                         else
                         {
-                            oid.Value = e_metadata.GetValue().ToString();
+                            oid.Value = e_metadata.GetValue() is bool ? ((bool)e_metadata.GetValue() ? "1" : "0") : e_metadata.GetValue().ToString();
                             oid.DataType = SnmpSettingDataType.INTEGER;
                         }
                         ValueList.Add(oid);
@@ -315,7 +313,7 @@ namespace nportcmd.Cmd.Process
             ValueList.Add(saveOid);
             setTarget.ValueList = ValueList;
 
-            if (SnmpCommand.SnmpSetRequest(setTarget) == SnmpSettingReturnStatus.Snmp_Set_Noresponse)
+            if (SnmpCommand.SnmpSetRequest(setTarget) != SnmpSettingReturnStatus.Snmp_Set_Success)
             {
                 return -2;
             }
@@ -328,7 +326,7 @@ namespace nportcmd.Cmd.Process
         /// </summary>
         /// <param name="dev"></param>
         /// <param name="Lmetadata"></param>
-        /// <returns>1 on success, -1 if a tag has no oid, -2 if the device does not respond</returns>
+        /// <returns>1 on success, -1 if a tag has no oid, -2 if the device does not respond or rejects the set</returns>
         public int setDividedData(MXstudioDevice dev, List<MXstudioMetadata> Lmetadata)
         {
             // 先使用暫時性timeout時間
@@ -416,7 +414,7 @@ namespace nportcmd.Cmd.Process
 
             List<Variable> Loids = new List<Variable>() 
             {
-                new Variable(new ObjectIdentifier(result)),
+                new Variable(new ObjectIdentifier(result + ".0")),
             };
             IList<Variable> reponse = null;
             GetRequestTarget target = new GetRequestTarget()
@@ -579,15 +577,15 @@ namespace nportcmd.Cmd.Process
                 {
                     metadata.SetValue(ret);
                 }
-                else if (metadata.GetTag().Equals("IDC_SYSLOG_FACILITY"))
+                else if (metadata.GetTag().Equals("IDC_SYSLOG_SEVERITY"))
                 {
                     // The numeric reply indexes the eight-entry severity table, so 0 gives
                     // "Emergency" and 7 gives "Debug". A value outside 0 to 7 throws.
                     metadata.SetValue(severity[int.Parse((string) ret)]);
                 }
-                else if (metadata.GetTag().Equals("IDC_SYSLOG_SEVERITY"))
+                else if (metadata.GetTag().Equals("IDC_SYSLOG_FACILITY"))
                 {
-                    // The reply is shown with a "local use " prefix. For example, "2" becomes
+                    // The facility is shown with a "local use " prefix. For example, "2" becomes
                     // "local use 2".
                     metadata.SetValue("local use " + ((string)ret));
                 }

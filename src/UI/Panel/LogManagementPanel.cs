@@ -201,31 +201,31 @@ namespace nportcmd.UI.Panel
             sysLogServerTextBox.Text = "";
 
 
-            // The item lists are rebuilt here and replace the designer's lists. OnLoadSettings and
+            // The item lists are rebuilt here as the designer has them. OnLoadSettings and
             // GetConfigurationData depend on the item order, so any change here has to be matched
             // there.
-            sysLogSeverityComboBox.Items.Clear();
-            sysLogSeverityComboBox.Items.Add("local use 0");
-            sysLogSeverityComboBox.Items.Add("local use 1");
-            sysLogSeverityComboBox.Items.Add("local use 2");
-            sysLogSeverityComboBox.Items.Add("local use 3");
-            sysLogSeverityComboBox.Items.Add("local use 4");
-            sysLogSeverityComboBox.Items.Add("local use 5");
-            sysLogSeverityComboBox.Items.Add("local use 6");
-            sysLogSeverityComboBox.Items.Add("local use 7");
-            sysLogSeverityComboBox.SelectedIndex = 0;
-
             sysLogFacilityComboBox.Items.Clear();
-            sysLogFacilityComboBox.Items.Add("Emergency");
-            sysLogFacilityComboBox.Items.Add("Alert");
-            sysLogFacilityComboBox.Items.Add("Critical");
-            sysLogFacilityComboBox.Items.Add("Error");
-            sysLogFacilityComboBox.Items.Add("Warning");
-            sysLogFacilityComboBox.Items.Add("Notice");
-            sysLogFacilityComboBox.Items.Add("Informational");
-            sysLogFacilityComboBox.Items.Add("Debug");
-
+            sysLogFacilityComboBox.Items.Add("local use 0");
+            sysLogFacilityComboBox.Items.Add("local use 1");
+            sysLogFacilityComboBox.Items.Add("local use 2");
+            sysLogFacilityComboBox.Items.Add("local use 3");
+            sysLogFacilityComboBox.Items.Add("local use 4");
+            sysLogFacilityComboBox.Items.Add("local use 5");
+            sysLogFacilityComboBox.Items.Add("local use 6");
+            sysLogFacilityComboBox.Items.Add("local use 7");
             sysLogFacilityComboBox.SelectedIndex = 0;
+
+            sysLogSeverityComboBox.Items.Clear();
+            sysLogSeverityComboBox.Items.Add("Emergency");
+            sysLogSeverityComboBox.Items.Add("Alert");
+            sysLogSeverityComboBox.Items.Add("Critical");
+            sysLogSeverityComboBox.Items.Add("Error");
+            sysLogSeverityComboBox.Items.Add("Warning");
+            sysLogSeverityComboBox.Items.Add("Notice");
+            sysLogSeverityComboBox.Items.Add("Informational");
+            sysLogSeverityComboBox.Items.Add("Debug");
+
+            sysLogSeverityComboBox.SelectedIndex = 0;
             warningLabel.Visible = false;
         }
         public void SetUiSecurityWizardDefault(SecurityProfile profile)
@@ -305,10 +305,10 @@ namespace nportcmd.UI.Panel
                     case "IDC_SYSLOG_SERVER":
                         sysLogServerTextBox.Text = meta.GetValue().ToString();
                         break;
-                    case "IDC_SYSLOG_FACILITY":
+                    case "IDC_SYSLOG_SEVERITY":
                         // The index is set through InvokeIfRequired, but the checkbox and text box
                         // cases above set their values directly.
-                        this.sysLogFacilityComboBox.InvokeIfRequired(() => {
+                        this.sysLogSeverityComboBox.InvokeIfRequired(() => {
                             // A value that matches no case falls back to index 0.
                             int index = 0;
                             switch (meta.GetValue().ToString())
@@ -322,11 +322,11 @@ namespace nportcmd.UI.Panel
                                 case "Informational": index = 6; break;
                                 case "Debug": index = 7; break;
                             }
-                            sysLogFacilityComboBox.SelectedIndex = index;
+                            sysLogSeverityComboBox.SelectedIndex = index;
                         });
                         break;
-                    case "IDC_SYSLOG_SEVERITY":
-                        this.sysLogSeverityComboBox.InvokeIfRequired(() => {
+                    case "IDC_SYSLOG_FACILITY":
+                        this.sysLogFacilityComboBox.InvokeIfRequired(() => {
                             // A value that matches no case falls back to index 0.
                             int sel = 0;
                             switch (meta.GetValue().ToString())
@@ -340,7 +340,7 @@ namespace nportcmd.UI.Panel
                                 case "local use 6": sel = 6; break;
                                 case "local use 7": sel = 7; break;
                             }
-                            sysLogSeverityComboBox.SelectedIndex = sel;
+                            sysLogFacilityComboBox.SelectedIndex = sel;
                         });
                         break;
                     default: break;
