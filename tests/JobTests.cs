@@ -36,6 +36,12 @@ namespace nportcmd.Tests
                 Assert.Equal(new[] { "127.0.0.11", "127.0.0.14" }, p.Unicast.Select(d => d.Ip).OrderBy(ip => ip));
                 Assert.Equal(0, p.Handler.SearchUnicast("127.0.0.12", "127.0.0.13", 1, 1000));
                 Assert.Equal(new[] { "127.0.0.12", "127.0.0.13" }, p.Unicast.Skip(2).Select(d => d.Ip).OrderBy(ip => ip));
+
+                // A reply without the lock flag and the security level leaves both unknown.
+                var bare = new nportcmd.Device.SelmeriaIDCDevice();
+                Assert.True(bare.parseByteArray(System.Text.Encoding.ASCII.GetBytes("<device><mac>02:00:00:00:00:20</mac></device>")));
+                Assert.Equal(-1, bare.SecurityLvl);
+                Assert.Equal(LockStatus.Unlocked, bare.LockStatus);
             }
         }
 

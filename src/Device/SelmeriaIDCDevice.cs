@@ -314,10 +314,9 @@ namespace nportcmd.Device
         }
 
         /// <summary>
-        /// Fills the fields from the device's XML reply and always returns true. If the bytes do
-        /// not load as XML, the document stays empty and every lookup gives null. The string fields
-        /// then become null, and svrflag and security_lvl go through Convert.ToInt32(null), which
-        /// gives 0. So a failed load leaves AuthError and level 0.
+        /// Fills the fields from the device's XML reply and returns true. If the bytes do not load
+        /// as XML, it returns false and fills nothing. An element the reply lacks gives a null
+        /// string field, leaves the lock status as it was, and the level unknown (-1).
         /// </summary>
         public bool parseByteArray(byte[] info)
         {
@@ -336,6 +335,7 @@ namespace nportcmd.Device
             }
             catch (Exception)
             {
+                return false;
             }
 
             foreach (string Tag in TagArray)
@@ -365,6 +365,10 @@ namespace nportcmd.Device
                         Status = ret;
                         break;
                     case "svrflag":
+                        if (ret == null)
+                        {
+                            break;
+                        }
                         try
                         {
                             // Mapping from the svrflag number: 0 means AuthError, 1 Unlocked, 2
@@ -403,12 +407,12 @@ namespace nportcmd.Device
                     case "security_lvl":
                         try
                         {
-                            SecurityLvl = Convert.ToInt32(ret);
+                            SecurityLvl = int.Parse(ret);
                         }
                         catch (Exception)
                         {
-                            // Text that is not an integer marks the level unknown. A missing tag
-                            // gives 0 instead, because Convert.ToInt32(null) returns 0.
+                            // A missing tag, or text that is not an integer, marks the level
+                            // unknown.
                             SecurityLvl = -1;
                         }
 
