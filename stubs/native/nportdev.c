@@ -138,10 +138,14 @@ static int open_unit(const char *mac, const char *user, const char *password, un
     return find_by(match_mac, mac, u) && authorized(u, user, password) ? 0 : -1;
 }
 
+/* Adds <tag>value</tag>, the value's &, < and > written as XML entities. */
 static void append_xml(char *out, size_t size, const char *tag, const char *value)
 {
     size_t n = strlen(out);
-    snprintf(out + n, size - n, "<%s>%s</%s>", tag, safe(value), tag);
+    n += snprintf(out + n, size - n, "<%s>", tag);
+    for (const char *c = safe(value); *c && n + 8 < size; c++)
+        n += snprintf(out + n, size - n, "%s", *c == '&' ? "&amp;" : *c == '<' ? "&lt;" : *c == '>' ? "&gt;" : (char[]){ *c, 0 });
+    snprintf(out + n, size - n, "</%s>", tag);
 }
 
 /* The search reply: details the unit masks are shown as asterisks until it is unlocked. */
