@@ -1609,15 +1609,7 @@ namespace nportcmd.Cmd
             if (dev.Serial == "**********")
             {
                 // device refreshed.SysName;SysLocation;Serial;firmware 
-                string refreshed = GetInfo(dev, 0);
-                string temp = "";
-                try
-                {
-                    temp = refreshed ?? "";
-                }
-                catch (Exception)
-                {
-                }
+                string temp = GetInfo(dev, 0) ?? "";
                 // The info string is split on ':' and fields 1 to 4 are used. A failed query gives
                 // no fields, and a shorter reply sets only the fields it has.
                 string[] info_array = temp.Split(new Char[] { ':' });

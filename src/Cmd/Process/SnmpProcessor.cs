@@ -298,7 +298,7 @@ namespace nportcmd.Cmd.Process
                         }
                         else
                         {
-                            oid.Value = e_metadata.GetValue() is bool ? ((bool)e_metadata.GetValue() ? "1" : "0") : e_metadata.GetValue().ToString();
+                            oid.Value = e_metadata.GetValue() is bool on ? (on ? "1" : "0") : e_metadata.GetValue().ToString();
                             oid.DataType = SnmpSettingDataType.INTEGER;
                         }
                         ValueList.Add(oid);
