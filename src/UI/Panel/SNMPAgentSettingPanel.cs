@@ -1,5 +1,8 @@
 using mxstudio_interface;
 using mxstudio_interface.platform.Configure.Panel;
+using mxstudio_interface.platform.data;
+using mxstudio_interface.platform.device;
+using mxstudio_interface.platform.utils;
 using mxstudio_interface.platform.Security;
 using System;
 using System.Collections.Generic;
@@ -165,53 +168,48 @@ namespace nportcmd.UI.Panel
 			warningLabel.Text = IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Validation_Message;
 		}
 
-		public override List<mxstudio_interface.platform.data.MXstudioMetadata> GetMetadataDefinitions()
+		public override List<MXstudioMetadata> GetMetadataDefinitions()
 		{
 			return CreateInformationOverviewMetadata();
 		}
 
-		public override List<mxstudio_interface.platform.data.MXstudioMetadata> GetConfigurationData()
+		public override List<MXstudioMetadata> GetConfigurationData()
 		{
-			List<mxstudio_interface.platform.data.MXstudioMetadata> list = new List<mxstudio_interface.platform.data.MXstudioMetadata>();
-			int value = 0;
-			int value2 = 0;
-			int value3 = 0;
-			int value4 = 0;
+			List<MXstudioMetadata> list = new List<MXstudioMetadata>();
+			int version1 = 0;
+			int version2 = 0;
+			int version3 = 0;
 			if (CkbSnmpV1.Checked)
 			{
-				value2 = 1;
+				version1 = 1;
 			}
 			if (CkbSnmpV2.Checked)
 			{
-				value3 = 1;
+				version2 = 1;
 			}
 			if (CkbSnmpV3.Checked)
 			{
-				value4 = 1;
+				version3 = 1;
 			}
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_VERSION1", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion1, value2));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_VERSION2", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion2, value3));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_VERSION3", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion3, value4));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RCOMMUNITY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ReadCommunity, readCommunityTextBox.Text));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_WCOMMUNITY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_WriteCommunity, writeCommunityTextBox.Text));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_CONTACT", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ContactName, contactTextBox.Text));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_LOCATION", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_LocationName, locationTextBox.Text));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_USERNAME", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_User, roUserTextBox.Text));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_PASSWORD", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Pass, roPasswordTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_VERSION1", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion1, version1));
+			list.Add(new MXstudioMetadata("IDC_SNMP_VERSION2", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion2, version2));
+			list.Add(new MXstudioMetadata("IDC_SNMP_VERSION3", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion3, version3));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RCOMMUNITY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ReadCommunity, readCommunityTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_WCOMMUNITY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_WriteCommunity, writeCommunityTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_CONTACT", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ContactName, contactTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_LOCATION", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_LocationName, locationTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RO_USERNAME", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_User, roUserTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RO_PASSWORD", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Pass, roPasswordTextBox.Text));
 			// The auth and privacy modes are sent as combo indices, not item text. Reordering the
 			// combo items would therefore change the values written to the device.
-			value = GetROAuth(this);
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_AUTHMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Auth, value));
-			value = GetROPrivacyMode(this);
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_PRIVMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_PrivacyMode, value));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_PRIVACY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Privacy, roPrivacyTextBox.Text));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_USERNAME", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_User, rwUserTextBox.Text));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_PASSWORD", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Pass, rwPasswordTextBox.Text));
-			value = GetRWAuth(this);
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_AUTHMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Auth, value));
-			value = GetRWPrivacyMode(this);
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_PRIVMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_PrivacyMode, value));
-			list.Add(new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_PRIVACY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Privacy, rwPrivacyTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RO_AUTHMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Auth, GetROAuth(this)));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RO_PRIVMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_PrivacyMode, GetROPrivacyMode(this)));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RO_PRIVACY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Privacy, roPrivacyTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RW_USERNAME", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_User, rwUserTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RW_PASSWORD", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Pass, rwPasswordTextBox.Text));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RW_AUTHMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Auth, GetRWAuth(this)));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RW_PRIVMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_PrivacyMode, GetRWPrivacyMode(this)));
+			list.Add(new MXstudioMetadata("IDC_SNMP_RW_PRIVACY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Privacy, rwPrivacyTextBox.Text));
 			return list;
 		}
 
@@ -229,7 +227,7 @@ namespace nportcmd.UI.Panel
 				// Runs on the UI thread. It caches the index in a field, so the marshalled call
 				// from a worker thread can return it after Invoke completes. The field keeps the
 				// last value read, so concurrent callers share it.
-				GetROAuthCallBackReturnValue = Convert.ToInt32(roAuthComboBox.SelectedIndex);
+				GetROAuthCallBackReturnValue = roAuthComboBox.SelectedIndex;
 			}
 			return GetROAuthCallBackReturnValue;
 		}
@@ -245,7 +243,7 @@ namespace nportcmd.UI.Panel
 			{
 				// Same field-caching pattern as GetROAuth. Index 0 is Disable, 1 is DES and 2 is
 				// AES, matching the order of the combo items.
-				GetROPrivacyModeCallBackReturnValue = Convert.ToInt32(roPrivacyModeComboBox.SelectedIndex);
+				GetROPrivacyModeCallBackReturnValue = roPrivacyModeComboBox.SelectedIndex;
 			}
 			return GetROPrivacyModeCallBackReturnValue;
 		}
@@ -260,7 +258,7 @@ namespace nportcmd.UI.Panel
 			else
 			{
 				// Same field-caching pattern. Index 0 is Disable, 1 is MD5 and 2 is SHA.
-				GetRWAuthCallBackReturnValue = Convert.ToInt32(rwAuthComboBox.SelectedIndex);
+				GetRWAuthCallBackReturnValue = rwAuthComboBox.SelectedIndex;
 			}
 			return GetRWAuthCallBackReturnValue;
 		}
@@ -276,7 +274,7 @@ namespace nportcmd.UI.Panel
 			{
 				// Same field-caching pattern as the other getters, reading the read/write privacy
 				// mode index.
-				GetRWPrivacyModeCallBackReturnValue = Convert.ToInt32(rwPrivacyModeComboBox.SelectedIndex);
+				GetRWPrivacyModeCallBackReturnValue = rwPrivacyModeComboBox.SelectedIndex;
 			}
 			return GetRWPrivacyModeCallBackReturnValue;
 		}
@@ -285,12 +283,12 @@ namespace nportcmd.UI.Panel
 		{
 			// Any positive result lets execution proceed. Each negative code shows a message and
 			// blocks it. -1 and -3 share the minimum-length message.
-			int num = ValidateInput();
-			if (num > 0)
+			int result = ValidateInput();
+			if (result > 0)
 			{
 				return true;
 			}
-			switch (num)
+			switch (result)
 			{
 			case -4:
 				MessageBox.Show(IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Warning_One_Version, IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_Warning_One_Version_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -322,14 +320,14 @@ namespace nportcmd.UI.Panel
 			// Setting SelectedItem to the integer 0 matches no string item. The SelectedIndex
 			// assignment on the next line is what actually selects Disable.
 			roPrivacyModeComboBox.SelectedItem = 0;
-			roPrivacyModeComboBox.SelectedIndex = 0;
+			roPrivacyModeComboBox.SelectedIndex = PRIVACY_MODE_IDX_DISABLE;
 			roAuthComboBox.Enabled = false;
 			roAuthComboBox.Items.Clear();
 			roAuthComboBox.Items.Add("Disable");
 			roAuthComboBox.Items.Add("MD5");
 			roAuthComboBox.Items.Add("SHA");
 			roAuthComboBox.SelectedItem = 0;
-			roAuthComboBox.SelectedIndex = 0;
+			roAuthComboBox.SelectedIndex = AUTH_IDX_DISABLE;
 			roUserTextBox.Enabled = false;
 			roUserTextBox.Text = "";
 			roPasswordTextBox.Enabled = false;
@@ -342,14 +340,14 @@ namespace nportcmd.UI.Panel
 			rwPrivacyModeComboBox.Items.Add("DES");
 			rwPrivacyModeComboBox.Items.Add("AES");
 			rwPrivacyModeComboBox.SelectedItem = 0;
-			rwPrivacyModeComboBox.SelectedIndex = 0;
+			rwPrivacyModeComboBox.SelectedIndex = PRIVACY_MODE_IDX_DISABLE;
 			rwAuthComboBox.Enabled = false;
 			rwAuthComboBox.Items.Clear();
 			rwAuthComboBox.Items.Add("Disable");
 			rwAuthComboBox.Items.Add("MD5");
 			rwAuthComboBox.Items.Add("SHA");
 			rwAuthComboBox.SelectedItem = 0;
-			rwAuthComboBox.SelectedIndex = 0;
+			rwAuthComboBox.SelectedIndex = AUTH_IDX_DISABLE;
 			rwUserTextBox.Enabled = false;
 			rwUserTextBox.Text = "";
 			rwPasswordTextBox.Enabled = false;
@@ -394,32 +392,32 @@ namespace nportcmd.UI.Panel
 			return true;
 		}
 
-		public override bool OnLoadSettings(mxstudio_interface.platform.device.MXstudioDevice dev)
+		public override bool OnLoadSettings(MXstudioDevice dev)
 		{
 			return true;
 		}
 
-		private List<mxstudio_interface.platform.data.MXstudioMetadata> CreateInformationOverviewMetadata()
+		private List<MXstudioMetadata> CreateInformationOverviewMetadata()
 		{
-			return new List<mxstudio_interface.platform.data.MXstudioMetadata>
+			return new List<MXstudioMetadata>
 			{
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_VERSION1", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion1, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_VERSION2", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion2, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_VERSION3", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion3, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RCOMMUNITY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ReadCommunity, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_WCOMMUNITY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_WriteCommunity, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_CONTACT", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ContactName, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_LOCATION", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_LocationName, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_USERNAME", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_User, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_PASSWORD", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Pass, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_AUTHMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Auth, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_PRIVMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_PrivacyMode, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RO_PRIVACY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Privacy, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_USERNAME", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_User, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_PASSWORD", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Pass, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_AUTHMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Auth, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_PRIVMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_PrivacyMode, ""),
-				new mxstudio_interface.platform.data.MXstudioMetadata("IDC_SNMP_RW_PRIVACY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Privacy, "")
+				new MXstudioMetadata("IDC_SNMP_VERSION1", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion1, ""),
+				new MXstudioMetadata("IDC_SNMP_VERSION2", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion2, ""),
+				new MXstudioMetadata("IDC_SNMP_VERSION3", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion3, ""),
+				new MXstudioMetadata("IDC_SNMP_RCOMMUNITY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ReadCommunity, ""),
+				new MXstudioMetadata("IDC_SNMP_WCOMMUNITY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_WriteCommunity, ""),
+				new MXstudioMetadata("IDC_SNMP_CONTACT", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ContactName, ""),
+				new MXstudioMetadata("IDC_SNMP_LOCATION", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_LocationName, ""),
+				new MXstudioMetadata("IDC_SNMP_RO_USERNAME", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_User, ""),
+				new MXstudioMetadata("IDC_SNMP_RO_PASSWORD", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Pass, ""),
+				new MXstudioMetadata("IDC_SNMP_RO_AUTHMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Auth, ""),
+				new MXstudioMetadata("IDC_SNMP_RO_PRIVMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_PrivacyMode, ""),
+				new MXstudioMetadata("IDC_SNMP_RO_PRIVACY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RO_Privacy, ""),
+				new MXstudioMetadata("IDC_SNMP_RW_USERNAME", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_User, ""),
+				new MXstudioMetadata("IDC_SNMP_RW_PASSWORD", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Pass, ""),
+				new MXstudioMetadata("IDC_SNMP_RW_AUTHMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Auth, ""),
+				new MXstudioMetadata("IDC_SNMP_RW_PRIVMODE", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_PrivacyMode, ""),
+				new MXstudioMetadata("IDC_SNMP_RW_PRIVACY", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_RW_Privacy, "")
 			};
 		}
 
@@ -444,10 +442,10 @@ namespace nportcmd.UI.Panel
 			{
 				if (CkbSnmpV3.Checked)
 				{
-					int rOAuth = GetROAuth(this);
-					int rWAuth = GetRWAuth(this);
+					int roAuth = GetROAuth(this);
+					int rwAuth = GetRWAuth(this);
 					// Both users need an auth mode and a privacy mode other than Disable.
-					if (rOAuth == 0 || GetROPrivacyMode(this) == 0 || rWAuth == 0 || GetRWPrivacyMode(this) == 0)
+					if (roAuth == AUTH_IDX_DISABLE || GetROPrivacyMode(this) == PRIVACY_MODE_IDX_DISABLE || rwAuth == AUTH_IDX_DISABLE || GetRWPrivacyMode(this) == PRIVACY_MODE_IDX_DISABLE)
 					{
 						return false;
 					}
@@ -496,19 +494,19 @@ namespace nportcmd.UI.Panel
 					int selectedIndex = roAuthComboBox.SelectedIndex;
 					// The auth password must be at least 8 characters once auth is not Disable.
 					// For example, MD5 with "abc1234" (7 characters) returns -1.
-					if (selectedIndex != 0 && roPasswordTextBox.Text.Length < 8)
+					if (selectedIndex != AUTH_IDX_DISABLE && roPasswordTextBox.Text.Length < V3_PASS_MIN_LEN)
 					{
 						return -1;
 					}
-					if (roPrivacyModeComboBox.SelectedIndex != 0)
+					if (roPrivacyModeComboBox.SelectedIndex != PRIVACY_MODE_IDX_DISABLE)
 					{
 						// Privacy without authentication is rejected. Auth has to be enabled
 						// before DES or AES is accepted.
-						if (selectedIndex == 0)
+						if (selectedIndex == AUTH_IDX_DISABLE)
 						{
 							return -2;
 						}
-						if (roPrivacyTextBox.Text.Length < 8)
+						if (roPrivacyTextBox.Text.Length < V3_PASS_MIN_LEN)
 						{
 							return -3;
 						}
@@ -517,17 +515,17 @@ namespace nportcmd.UI.Panel
 				if (ChkUser(rwUserTextBox.Text))
 				{
 					int selectedIndex = rwAuthComboBox.SelectedIndex;
-					if (selectedIndex != 0 && rwPasswordTextBox.Text.Length < 8)
+					if (selectedIndex != AUTH_IDX_DISABLE && rwPasswordTextBox.Text.Length < V3_PASS_MIN_LEN)
 					{
 						return -1;
 					}
-					if (rwPrivacyModeComboBox.SelectedIndex != 0)
+					if (rwPrivacyModeComboBox.SelectedIndex != PRIVACY_MODE_IDX_DISABLE)
 					{
-						if (selectedIndex == 0)
+						if (selectedIndex == AUTH_IDX_DISABLE)
 						{
 							return -2;
 						}
-						if (rwPrivacyTextBox.Text.Length < 8)
+						if (rwPrivacyTextBox.Text.Length < V3_PASS_MIN_LEN)
 						{
 							return -3;
 						}
@@ -550,7 +548,7 @@ namespace nportcmd.UI.Panel
 				if (!roUserTextBox.Text.Equals(""))
 				{
 					roAuthComboBox.Enabled = true;
-					if (roAuthComboBox.SelectedIndex != 0)
+					if (roAuthComboBox.SelectedIndex != AUTH_IDX_DISABLE)
 					{
 						roPasswordTextBox.Enabled = true;
 					}
@@ -559,7 +557,7 @@ namespace nportcmd.UI.Panel
 						roPasswordTextBox.Enabled = false;
 					}
 					roPrivacyModeComboBox.Enabled = true;
-					if (roPrivacyModeComboBox.SelectedIndex != 0)
+					if (roPrivacyModeComboBox.SelectedIndex != PRIVACY_MODE_IDX_DISABLE)
 					{
 						roPrivacyTextBox.Enabled = true;
 					}
@@ -579,7 +577,7 @@ namespace nportcmd.UI.Panel
 				if (!rwUserTextBox.Text.Equals(""))
 				{
 					rwAuthComboBox.Enabled = true;
-					if (rwAuthComboBox.SelectedIndex != 0)
+					if (rwAuthComboBox.SelectedIndex != AUTH_IDX_DISABLE)
 					{
 						rwPasswordTextBox.Enabled = true;
 					}
@@ -588,7 +586,7 @@ namespace nportcmd.UI.Panel
 						rwPasswordTextBox.Enabled = false;
 					}
 					rwPrivacyModeComboBox.Enabled = true;
-					if (rwPrivacyModeComboBox.SelectedIndex != 0)
+					if (rwPrivacyModeComboBox.SelectedIndex != PRIVACY_MODE_IDX_DISABLE)
 					{
 						rwPrivacyTextBox.Enabled = true;
 					}
@@ -630,7 +628,7 @@ namespace nportcmd.UI.Panel
 			{
 				// Replacing Text moves the caret to the start, so trimming occurs only when the
 				// text is over the limit.
-				tb.Text = tb.Text.Substring(0, mxstudio_interface.platform.utils.StringClipper.Instance.getCharIndex(tb.Text, max));
+				tb.Text = tb.Text.Substring(0, StringClipper.Instance.getCharIndex(tb.Text, max));
 			}
 		}
 
@@ -711,14 +709,14 @@ namespace nportcmd.UI.Panel
 		{
 			SetTextBoxLimit(contactTextBox, 40);
 			SetTextBoxLimit(locationTextBox, 40);
-			SetTextBoxLimit(readCommunityTextBox, 32);
-			SetTextBoxLimit(writeCommunityTextBox, 32);
+			SetTextBoxLimit(readCommunityTextBox, COMMUNITY_ACCOUNT_PASS_MAX_LEN);
+			SetTextBoxLimit(writeCommunityTextBox, COMMUNITY_ACCOUNT_PASS_MAX_LEN);
 			SetTextBoxLimit(roUserTextBox, 31);
-			SetTextBoxLimit(roPasswordTextBox, 32);
-			SetTextBoxLimit(roPrivacyTextBox, 32);
+			SetTextBoxLimit(roPasswordTextBox, COMMUNITY_ACCOUNT_PASS_MAX_LEN);
+			SetTextBoxLimit(roPrivacyTextBox, COMMUNITY_ACCOUNT_PASS_MAX_LEN);
 			SetTextBoxLimit(rwUserTextBox, 31);
-			SetTextBoxLimit(rwPasswordTextBox, 32);
-			SetTextBoxLimit(rwPrivacyTextBox, 32);
+			SetTextBoxLimit(rwPasswordTextBox, COMMUNITY_ACCOUNT_PASS_MAX_LEN);
+			SetTextBoxLimit(rwPrivacyTextBox, COMMUNITY_ACCOUNT_PASS_MAX_LEN);
 		}
 
 		private bool GetSNMPV3()
@@ -736,17 +734,17 @@ namespace nportcmd.UI.Panel
 		/// </summary>
 		private void DoSNMPVer()
 		{
-			bool flag = GetSNMPV3();
-			roUserTextBox.Enabled = flag;
-			roAuthComboBox.Enabled = flag;
-			roPasswordTextBox.Enabled = flag;
-			roPrivacyModeComboBox.Enabled = flag;
-			roPrivacyTextBox.Enabled = flag;
-			rwUserTextBox.Enabled = flag;
-			rwAuthComboBox.Enabled = flag;
-			rwPasswordTextBox.Enabled = flag;
-			rwPrivacyModeComboBox.Enabled = flag;
-			rwPrivacyTextBox.Enabled = flag;
+			bool v3Enabled = GetSNMPV3();
+			roUserTextBox.Enabled = v3Enabled;
+			roAuthComboBox.Enabled = v3Enabled;
+			roPasswordTextBox.Enabled = v3Enabled;
+			roPrivacyModeComboBox.Enabled = v3Enabled;
+			roPrivacyTextBox.Enabled = v3Enabled;
+			rwUserTextBox.Enabled = v3Enabled;
+			rwAuthComboBox.Enabled = v3Enabled;
+			rwPasswordTextBox.Enabled = v3Enabled;
+			rwPrivacyModeComboBox.Enabled = v3Enabled;
+			rwPrivacyTextBox.Enabled = v3Enabled;
 			DoUser();
 		}
 
@@ -791,7 +789,7 @@ namespace nportcmd.UI.Panel
 				bool enabled = false;
 				// A password box is usable only when its user name is set and auth is not Disable.
 				// This mirrors the first check in Chkfun.
-				if (roAuthComboBox.SelectedIndex == 0 || !ChkUser(roUserTextBox.Text))
+				if (roAuthComboBox.SelectedIndex == AUTH_IDX_DISABLE || !ChkUser(roUserTextBox.Text))
 				{
 					enabled = false;
 				}
@@ -800,7 +798,7 @@ namespace nportcmd.UI.Panel
 					enabled = true;
 				}
 				roPasswordTextBox.Enabled = enabled;
-				if (rwAuthComboBox.SelectedIndex == 0 || !ChkUser(rwUserTextBox.Text))
+				if (rwAuthComboBox.SelectedIndex == AUTH_IDX_DISABLE || !ChkUser(rwUserTextBox.Text))
 				{
 					enabled = false;
 				}
@@ -819,7 +817,7 @@ namespace nportcmd.UI.Panel
 				bool enabled = false;
 				// A privacy key box is usable only when its user name is set and privacy is not
 				// Disable.
-				if (roPrivacyModeComboBox.SelectedIndex == 0 || !ChkUser(roUserTextBox.Text))
+				if (roPrivacyModeComboBox.SelectedIndex == PRIVACY_MODE_IDX_DISABLE || !ChkUser(roUserTextBox.Text))
 				{
 					enabled = false;
 				}
@@ -828,7 +826,7 @@ namespace nportcmd.UI.Panel
 					enabled = true;
 				}
 				roPrivacyTextBox.Enabled = enabled;
-				if (rwPrivacyModeComboBox.SelectedIndex == 0 || !ChkUser(rwUserTextBox.Text))
+				if (rwPrivacyModeComboBox.SelectedIndex == PRIVACY_MODE_IDX_DISABLE || !ChkUser(rwUserTextBox.Text))
 				{
 					enabled = false;
 				}

@@ -71,13 +71,13 @@ namespace nportcmd.UI.Panel
         public override List<MXstudioMetadata> GetConfigurationData()
         {
             List<MXstudioMetadata> cfgData = new List<MXstudioMetadata>() { };
-            int tmp = 0;
+            int version1 = 0;
             if (this.CkbSnmpV1.Checked == true)
             {
-                tmp = 1;
+                version1 = 1;
             }
             // Version 1 is sent as the integer 1 when checked and 0 otherwise.
-            cfgData.Add(new MXstudioMetadata("IDC_SNMP_VERSION1_NP5000", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion1, tmp));
+            cfgData.Add(new MXstudioMetadata("IDC_SNMP_VERSION1_NP5000", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_SNMPVersion1, version1));
             cfgData.Add(new MXstudioMetadata("IDC_SNMP_RCOMMUNITY_NP5000", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ReadCommunity, this.readCommunityTextBox.Text));
             cfgData.Add(new MXstudioMetadata("IDC_SNMP_CONTACT_NP5000", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_ContactName, this.contactTextBox.Text));
             cfgData.Add(new MXstudioMetadata("IDC_SNMP_LOCATION_NP5000", IDCStrings.ui_Panel_Multiconfig_IDC_SNMP_LocationName, this.locationTextBox.Text));
