@@ -17,9 +17,6 @@ using nportcmd.Device;
 using nportcmd.Security;
 using nportcmd.Properties;
 using nportcmd.UI.Panel;
-using MXstudioDevice = mxstudio_interface.platform.device.MXstudioDevice;
-using MXstudioNetworkSetting = mxstudio_interface.platform.device.MXstudioNetworkSetting;
-using MXstudioMetadata = mxstudio_interface.platform.data.MXstudioMetadata;
 using System.Diagnostics;
 using System.Linq;
 using mxstudio_interface.platform.utils;
@@ -87,7 +84,7 @@ namespace nportcmd.Cmd
         /// Saves a unit's current entry before the table is cleared. A MAC that is already saved
         /// keeps its first entry, and a MAC missing from the table is skipped.
         /// </summary>
-        public override void SavePreviousHashTable(mxstudio_interface.platform.device.MXstudioDevice dev)
+        public override void SavePreviousHashTable(MXstudioDevice dev)
         {
             SelmeriaIDCDevice internalDevice = null;
 
@@ -352,7 +349,7 @@ namespace nportcmd.Cmd
         /// returns null if the unit is unknown, does not answer a single 100 ms ping, or the native
         /// call returns nonzero.
         /// </summary>
-        public override string GetInfo(mxstudio_interface.platform.device.MXstudioDevice Dev, int Timeout)
+        public override string GetInfo(MXstudioDevice Dev, int Timeout)
         {
             Trace.WriteLine("GetInfo");
 
@@ -411,7 +408,7 @@ namespace nportcmd.Cmd
 
                         Trace.WriteLine("ret = " + ret);
                         Trace.WriteLine("device_info = " + device_info);
-                        if (ret == 0)
+                        if (ret == DLLExecStatus.DllSuccess)
                         {
                             return device_info;
                         }
@@ -464,7 +461,7 @@ namespace nportcmd.Cmd
                 return CommandExecStatus.Modify_Fail;
             }
 
-            if (DllProcessor.dll_config_export(idc_dev.ip, idc_dev.mac, idc_dev.Host, Dev.Username, Dev.Password, Path, Timeout) == 0)
+            if (DllProcessor.dll_config_export(idc_dev.ip, idc_dev.mac, idc_dev.Host, Dev.Username, Dev.Password, Path, Timeout) == DLLExecStatus.DllSuccess)
             {
                 return CommandExecStatus.Modify_Success;
             }
@@ -503,7 +500,7 @@ namespace nportcmd.Cmd
                 return CommandExecStatus.Modify_Fail;
             }
 
-            if (DllProcessor.dll_config_import(idc_dev.ip, idc_dev.mac, idc_dev.ModelName, idc_dev.Host, Dev.Username, Dev.Password, Path, Timeout) == 0)
+            if (DllProcessor.dll_config_import(idc_dev.ip, idc_dev.mac, idc_dev.ModelName, idc_dev.Host, Dev.Username, Dev.Password, Path, Timeout) == DLLExecStatus.DllSuccess)
             {
                 return CommandExecStatus.Modify_Success;
             }
@@ -530,11 +527,11 @@ namespace nportcmd.Cmd
             DllProcessor._firmware_upgrade_callback = new DllProcessor.FIRMWARE_UPGRADE_CALLBACK(firmware_upgrade_callback);
             var ret = DllProcessor.dll_firmware_upgrade(DllProcessor._firmware_upgrade_callback, idc_dev.ip, idc_dev.mac, idc_dev.Host, Device.Username, Device.Password, FilePath, Timeout);
 
-            if (ret == 0)
+            if (ret == DLLExecStatus.DllSuccess)
             {
                 return 1;
             }
-            else if (ret == -4)
+            else if (ret == DLLExecStatus.DllTimeout)
             { //Unable to connect remote host
                 return -2;
             }
@@ -552,7 +549,7 @@ namespace nportcmd.Cmd
             lock (base.Fw_Upgrade_Callback_List)
             {
             }
-            foreach (mxstudio_interface.platform.callback.FirmwareExecStatusCallback fw in base.Fw_Upgrade_Callback_List)
+            foreach (FirmwareExecStatusCallback fw in base.Fw_Upgrade_Callback_List)
             {
                 fw.Firmware_Upgrade_Callback(Mac, Status, Progress, Description);
             }
@@ -560,7 +557,7 @@ namespace nportcmd.Cmd
         }
 
         // Modify network //
-        public override int ModifyNetwork(MXstudioDevice Device, mxstudio_interface.platform.device.MXstudioNetworkSetting Networksetting, int Timeout)
+        public override int ModifyNetwork(MXstudioDevice Device, MXstudioNetworkSetting Networksetting, int Timeout)
         {
             int retVal = -1;
             SelmeriaIDCDevice idc_dev = null;
@@ -590,7 +587,7 @@ namespace nportcmd.Cmd
                 Networksetting.DNS2,
                 Timeout
             );
-            if (ret == 0)
+            if (ret == DLLExecStatus.DllSuccess)
             {
                 idc_dev.Ip = Networksetting.IPAddress;
                 idc_dev.Netmask = Networksetting.Netmask;
@@ -653,7 +650,7 @@ namespace nportcmd.Cmd
         /// Marks a unit for restart at the end of the run and adds it to dev_vector once. A MAC
         /// already in the list only has its counter set back to 1.
         /// </summary>
-        private void AddRestartList(mxstudio_interface.platform.device.MXstudioDevice dev)
+        private void AddRestartList(MXstudioDevice dev)
         {
             if (NPortCmd.dev_vector.Count() == 0)
             {
@@ -712,11 +709,11 @@ namespace nportcmd.Cmd
             // Counters are only kept once a run has registered units. An unknown MAC starts at 0
             // (the TryGetValue default) and ends at 1, which marks it for restart. A change that
             // is not applied puts the counter back after the switch.
-            int flag = 0;
+            int rebootCount = 0;
             if (dev_reboot_flag.Count() != 0)
             {
-                dev_reboot_flag.TryGetValue(dev.Mac, out flag);
-                dev_reboot_flag[dev.Mac] = flag + 1;
+                dev_reboot_flag.TryGetValue(dev.Mac, out rebootCount);
+                dev_reboot_flag[dev.Mac] = rebootCount + 1;
             }
 
             switch (panelID)
@@ -726,7 +723,7 @@ namespace nportcmd.Cmd
                     {
                         ret = snmp_process.setGeneralData(dev, metadata);
                         // Reboot device for change to take affect. 
-                        if (ret == 1 && DllProcessor.dll_saveAndRestart(dev.Ip, dev.Mac, dev.Username, dev.Password, 0) == 0)
+                        if (ret == 1 && DllProcessor.dll_saveAndRestart(dev.Ip, dev.Mac, dev.Username, dev.Password, 0) == DLLExecStatus.DllSuccess)
                         {
                             ret = 1;
                         }
@@ -742,7 +739,7 @@ namespace nportcmd.Cmd
                         if (idc_dev.security_lvl != 4)
                         {
                             // Reboot device for change to take affect. 
-                            if (ret == 1 && DllProcessor.dll_saveAndRestart(dev.Ip, dev.Mac, dev.Username, dev.Password, 0) == 0)
+                            if (ret == 1 && DllProcessor.dll_saveAndRestart(dev.Ip, dev.Mac, dev.Username, dev.Password, 0) == DLLExecStatus.DllSuccess)
                             {
                                 ret = 1;
                             }
@@ -754,7 +751,7 @@ namespace nportcmd.Cmd
                     }
                     break;
                 case "DIALOG.COMMON.REBOOT":
-                    if (DllProcessor.dll_saveAndRestart(dev.Ip, dev.Mac, dev.Username, dev.Password, 2) == 0)
+                    if (DllProcessor.dll_saveAndRestart(dev.Ip, dev.Mac, dev.Username, dev.Password, 2) == DLLExecStatus.DllSuccess)
                     {
                         ret = 1;
                     }
@@ -1116,7 +1113,7 @@ namespace nportcmd.Cmd
             }
             if (ret != 1 && dev_reboot_flag.ContainsKey(dev.Mac))
             {
-                dev_reboot_flag[dev.Mac] = flag;
+                dev_reboot_flag[dev.Mac] = rebootCount;
             }
             // The ARP entry added before the switch is removed on every path that reaches the
             // switch.
@@ -1397,8 +1394,8 @@ namespace nportcmd.Cmd
 
         public override MXstudioNetworkSetting RetrieveNetworkSetting(MXstudioDevice dev)
         {
-            string network_temp;
-            int i_temp;
+            string networkText;
+            int fieldCount;
             string[] n_split;
 
             string ip = "";
@@ -1436,7 +1433,7 @@ namespace nportcmd.Cmd
             {
                 try
                 {
-                    network_temp = System.Text.Encoding.Default.GetString(networkInfo_byte);
+                    networkText = System.Text.Encoding.Default.GetString(networkInfo_byte);
                 }
                 catch (Exception)
                 {
@@ -1448,9 +1445,9 @@ namespace nportcmd.Cmd
                 return null;
             }
 
-            n_split = network_temp.Split(new Char[] { ':' });
+            n_split = networkText.Split(new Char[] { ':' });
 
-            i_temp = n_split.Length;
+            fieldCount = n_split.Length;
 
             if (n_split[1] != null)
             {
@@ -1474,7 +1471,7 @@ namespace nportcmd.Cmd
             }
             // Older replies have no auto-IP field. In that case autoip stays "", TryParse fails,
             // and AutoIPFlag becomes 0.
-            if (i_temp >= 12)
+            if (fieldCount >= 12)
             {
                 autoip = n_split[11];
             }
@@ -1542,7 +1539,7 @@ namespace nportcmd.Cmd
                 if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 || idc_dev.security_lvl == 1)
                 {
                     Trace.WriteLine("dll dll_verify_password_ex");
-                    if (DllProcessor.dll_verify_password_ex(idc_dev.ip, idc_dev.mac, idc_dev.host, username, "") != 0)
+                    if (DllProcessor.dll_verify_password_ex(idc_dev.ip, idc_dev.mac, idc_dev.host, username, "") != DLLExecStatus.DllSuccess)
                     {
                         DllProcessor.dll_delete_arp_table(dev.Ip, dev.Mac);
                         return false;
@@ -1551,7 +1548,7 @@ namespace nportcmd.Cmd
                 else if (idc_dev.security_lvl == 2)
                 {
                     Trace.WriteLine("dll dll_verify_password");
-                    if (DllProcessor.dll_verify_password(idc_dev.ip, idc_dev.mac, idc_dev.host, username, "") != 0)
+                    if (DllProcessor.dll_verify_password(idc_dev.ip, idc_dev.mac, idc_dev.host, username, "") != DLLExecStatus.DllSuccess)
                     {
                         DllProcessor.dll_delete_arp_table(dev.Ip, dev.Mac);
                         return false;
@@ -1570,7 +1567,7 @@ namespace nportcmd.Cmd
             if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 || idc_dev.security_lvl == 1 || idc_dev.security_lvl == 4)
             {
                 Trace.WriteLine("dll dll_verify_password_ex-2");
-                if (DllProcessor.dll_verify_password_ex(idc_dev.ip, idc_dev.mac, idc_dev.host, username, password) == 0)
+                if (DllProcessor.dll_verify_password_ex(idc_dev.ip, idc_dev.mac, idc_dev.host, username, password) == DLLExecStatus.DllSuccess)
                 {
                     dev.SetLockStatus(LockStatus.Unlock);
                     DllProcessor.dll_delete_arp_table(dev.Ip, dev.Mac);
@@ -1582,7 +1579,7 @@ namespace nportcmd.Cmd
             else if (idc_dev.security_lvl == 2)
             {
                 Trace.WriteLine("dll dll_verify_password-2");
-                if (DllProcessor.dll_verify_password(idc_dev.ip, idc_dev.mac, idc_dev.host, username, password) == 0)
+                if (DllProcessor.dll_verify_password(idc_dev.ip, idc_dev.mac, idc_dev.host, username, password) == DLLExecStatus.DllSuccess)
                 {
                     dev.SetLockStatus(LockStatus.Unlock);
                     DllProcessor.dll_delete_arp_table(dev.Ip, dev.Mac);
@@ -1719,14 +1716,14 @@ namespace nportcmd.Cmd
             return new MXstudioForwardingTable();
         }
 
-        public override IList<mxstudio_interface.platform.menu.MXstudioMenuItem> GetMenuItems()
+        public override IList<MXstudioMenuItem> GetMenuItems()
         {
             nportMenuItems.Clear();
             GenerateMenuItems();
             return nportMenuItems;
         }
 
-        private IList<mxstudio_interface.platform.menu.MXstudioMenuItem> GenerateMenuItems()
+        private IList<MXstudioMenuItem> GenerateMenuItems()
         {
             return nportMenuItems;
         }
@@ -1741,7 +1738,7 @@ namespace nportcmd.Cmd
             return Properties.IDCStrings.CommandHandler_SupportDeviceType_Name;
         }
 
-        public override mxstudio_interface.platform.cmd.CopyResult BeforeCopy(out string targetFileName, MXstudioDevice dev, string targetIP, string sourceFileName)
+        public override CopyResult BeforeCopy(out string targetFileName, MXstudioDevice dev, string targetIP, string sourceFileName)
         {
             targetFileName = sourceFileName;
 
@@ -1770,7 +1767,7 @@ namespace nportcmd.Cmd
                     idc_dev.dns2,
                     sourceFileName,
                     500
-                ) == 0
+                ) == DLLExecStatus.DllSuccess
             )
             {
                 flag_copy_config = 1;
@@ -1788,7 +1785,7 @@ namespace nportcmd.Cmd
             return true;
         }
 
-        public override mxstudio_interface.platform.cmd.CopyResult AfterCopy(MXstudioDevice dev, string targetIP)
+        public override CopyResult AfterCopy(MXstudioDevice dev, string targetIP)
         {
             return CopyResult.Success;
         }
