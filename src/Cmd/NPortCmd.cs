@@ -261,7 +261,7 @@ namespace nportcmd.Cmd
                     // Only levels 0 and 3 ask the unit for its location over SNMP. If SNMP returns
                     // null, or at any other level, the location from the search reply is used, and
                     // an empty location becomes "N/A".
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         dev.SysLocation = snmp_process.getLocation(dev);
                         if (dev.SysLocation == null)
@@ -719,7 +719,7 @@ namespace nportcmd.Cmd
             switch (panelID)
             {
                 case "DIALOG.COMMON.FACTORYDEFAULT":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         ret = snmp_process.setGeneralData(dev, metadata);
                         // Reboot device for change to take affect. 
@@ -732,11 +732,11 @@ namespace nportcmd.Cmd
                             ret = -1;
                         }
                     }
-                    else if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2 || idc_dev.security_lvl == 4)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         ret = dll_process.setToFactoryDefault(dev);
                         // Level 4 units are reset without a restart from here.
-                        if (idc_dev.security_lvl != 4)
+                        if (idc_dev.security_lvl != SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                         {
                             // Reboot device for change to take affect. 
                             if (ret == 1 && DllProcessor.dll_saveAndRestart(dev.Ip, dev.Mac, dev.Username, dev.Password, 0) == DLLExecStatus.DllSuccess)
@@ -787,7 +787,7 @@ namespace nportcmd.Cmd
                             dev_reboot_flag[dev.Mac] = 0;
                         }
 
-                        if (idc_dev.security_lvl != 4)
+                        if (idc_dev.security_lvl != SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                         {
                             DllProcessor.dll_saveAndRestart(dev.Ip, dev.Mac, dev.Username, dev.Password, 0);
                         }
@@ -807,11 +807,11 @@ namespace nportcmd.Cmd
                     break;
                 case "PANEL_ID_IDC_NPORT_SYSTEM":
                 case "PANEL_ID_IDC_NPORT_SYSTEM_NP5000A":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         ret = snmp_process.setGeneralData(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         ret = dll_process.setSystemInfo(dev, metadata);
                     }
@@ -824,29 +824,29 @@ namespace nportcmd.Cmd
                     ret = dll_process.setSystemInfo_G2(dev, metadata);
                     break;
                 case "PANEL_ID_IDC_NPORT_TIME_G2":
-                    if (idc_dev.security_lvl == 4) 
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2) 
                     {
                         ret = dll_process.setSystemTime_G2(dev, metadata);
                     }
                     break;
                 case "PANEL_ID_IDC_NPORT_TIME":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         ret = snmp_process.setGeneralData(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         ret = dll_process.setSystemTime(dev, metadata);
                     }
                     // Level 4 units never go on the restart list, and the same rule holds for the
                     // other panels that check for level 4.
-                    if (ret == 1 && idc_dev.security_lvl != 4)
+                    if (ret == 1 && idc_dev.security_lvl != SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         AddRestartList(dev);
                     }
                     break;
                 case "PANEL_ID_IDC_NPORT_LOG_MANAGEMENT":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         ret = snmp_process.setGeneralData(dev, metadata);
                     }
@@ -859,7 +859,7 @@ namespace nportcmd.Cmd
                     ret = dll_process.setSyslogManagementG2(dev, metadata);
                     break;
                 case "PANEL_ID_IDC_NPORT_LOG_MANAGEMENT_NP5000A":
-                    if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         ret = dll_process.setLogManagement(dev, metadata);
                     }
@@ -869,19 +869,19 @@ namespace nportcmd.Cmd
                     }
                     break;
                 case "PANEL_ID_IDC_NPORT_ACCESSIBLE_IP":
-                    if (idc_dev.security_lvl == 4)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         ret = dll_process.setIPFilter_G2(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 0)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2)
                     {
                         ret = snmp_process.setDividedData(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 2)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         ret = dll_process.setIPFilter(dev, metadata);
                     }
-                    if (ret == 1 && idc_dev.security_lvl != 4)
+                    if (ret == 1 && idc_dev.security_lvl != SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         AddRestartList(dev);
                     }
@@ -889,11 +889,11 @@ namespace nportcmd.Cmd
                 case "PANEL_ID_IDC_NPORT_ACCESSIBLE_IP_NP5000A":
                     // These are two separate if statements, not else-if. Only level 3 or level 1
                     // can set ret here.
-                    if (idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         ret = snmp_process.setDividedData(dev, metadata);
                     }
-                    if (idc_dev.security_lvl == 1)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1)
                     {
                         ret = dll_process.setIPFilter(dev, metadata);
                     }
@@ -905,21 +905,21 @@ namespace nportcmd.Cmd
                     break;
 
                 case "PANEL_ID_IDC_NPORT_SYSTEM_NOTIFICATION":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 || idc_dev.security_lvl == 1)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1)
                     {
                         ret = dll_process.setLoginNotification(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 4)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         ret = dll_process.setLoginNotification_G2(dev, metadata);
                     }
-                    if (ret == 1 && idc_dev.security_lvl != 4)
+                    if (ret == 1 && idc_dev.security_lvl != SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         AddRestartList(dev);
                     }
                     break;
                 case "PANEL_ID_IDC_NPORT_PASSWORD_POLICY":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 || idc_dev.security_lvl == 1)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1)
                     {
                         ret = dll_process.setPasswordPolicy(dev, metadata);
                     }
@@ -933,12 +933,12 @@ namespace nportcmd.Cmd
                     break;
                 case "PANEL_ID_IDC_NPORT_ACCOUNT_LOCKOUT_SETTING":
                 case "PANEL_ID_IDC_NPORT_ACCOUNT_LOCKOUT_SETTING_G2":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 || idc_dev.security_lvl == 1 || idc_dev.security_lvl == 4)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         ret = dll_process.setAccountLockout(dev, metadata);
                     }
 
-                    if (ret == 1 && idc_dev.security_lvl != 4)
+                    if (ret == 1 && idc_dev.security_lvl != SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         AddRestartList(dev);
                     }
@@ -946,11 +946,11 @@ namespace nportcmd.Cmd
                 case "PANEL_ID_IDC_NPORT_SNMP":
                 case "PANEL_ID_IDC_NPORT_SNMP_NP5000":
                 case "PANEL_ID_IDC_NPORT_SNMP_NP5000A":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 || idc_dev.security_lvl == 1)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1)
                     {
                         ret = dll_process.setSNMPAgent(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 2)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         ret = dll_process.setSNMP(dev, metadata);
                     }
@@ -961,7 +961,7 @@ namespace nportcmd.Cmd
                     }
                     break;
                 case "PANEL_ID_IDC_NPORT_SNMP_G2":
-                    if (idc_dev.security_lvl == 4)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         ret = dll_process.setSNMPAgent_G2(dev, metadata);
                     }
@@ -976,7 +976,7 @@ namespace nportcmd.Cmd
 
                     break;
                 case "PANEL_ID_IDC_NPORT_AUTO_LOGUT":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 || idc_dev.security_lvl == 1)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1)
                     {
                         ret = dll_process.setConsoleEx(dev, metadata);
                     }
@@ -1149,24 +1149,24 @@ namespace nportcmd.Cmd
                 case "COMMON.FIRMWAREVERSION":
                     // At level 1 the firmware version is taken from the cached search data, with
                     // no query to the unit, and v stays false.
-                    if (idc_dev.security_lvl == 1)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1)
                     {
                         dev.FirmwareVersion = idc_dev.firm_version;
                     }
                     break;
                 case "IDC_NPORT_SYSTEM_SYSLOCATION":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         v = snmp_process.getGeneralData(dev, metadata);
                     }
                     break;
                 case "IDC_NPORT_SYSTEM_SYSNAME":
                 case "IDC_NPORT_SYSTEM_SYSNAME_NP5000A":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         v = snmp_process.getGeneralData(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         v = dll_process.getSystemInfo(dev, metadata);
                     }
@@ -1178,7 +1178,7 @@ namespace nportcmd.Cmd
                 case "IDC_NPORT_TIME_SYSDATETIME_G2":
                 case "IDC_NPORT_TIME_TIMEZONE_G2":
                 case "IDC_NPORT_TIME_TIMESERVER_G2":
-                    if (idc_dev.security_lvl == 4)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         v = dll_process.getSystemTime_G2(dev, metadata);
                     }
@@ -1186,11 +1186,11 @@ namespace nportcmd.Cmd
                 case "IDC_NPORT_TIME_SYSDATETIME":
                 case "IDC_NPORT_TIME_TIMEZONE":
                 case "IDC_NPORT_TIME_TIMESERVER":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         v = snmp_process.getSystemTime(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         v = dll_process.getSystemTime(dev, metadata);
                     }
@@ -1206,7 +1206,7 @@ namespace nportcmd.Cmd
                 case "IDC_SYSLOG_SERVER":
                 case "IDC_SYSLOG_FACILITY":
                 case "IDC_SYSLOG_SEVERITY":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         v = snmp_process.getSyslog(dev, metadata);
                     }
@@ -1226,7 +1226,7 @@ namespace nportcmd.Cmd
                 case "IDC_NETWORK_LOG_LOCAL_NP5000A":
                 case "IDC_CONFIG_LOG_LOCAL_NP5000A":
                 case "IDC_OPMODE_LOG_LOCAL_NP5000A":
-                    if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         v = dll_process.getLogManagement(dev, metadata);
                     }
@@ -1240,22 +1240,22 @@ namespace nportcmd.Cmd
                 case "IDC.ACCESSIBLEIP.IPADDR_ENABLEPLUS":
                 case "IDC.ACCESSIBLEIP.NETMASK_ENABLEPLUS":
                 case "IDC.ACCESSIBLEIPTABLE.ACTIVE_ENABLEPLUS":
-                    if (idc_dev.security_lvl == 4)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         v = dll_process.getIPFilter_G2(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20)
                     {
                         v = snmp_process.getAccessibleIPTable(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         v = dll_process.getIPFilter(dev, metadata);
                     }
                     break;
                 case "IDC.SYSTEM.NOTIFICATION.LOGIN.MESSAGE":
                 case "IDC.SYSTEM.NOTIFICATION.LOGIN.FAIL.MESSAGE":
-                    if (idc_dev.security_lvl == 4)
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                     {
                         v = dll_process.getLoginNotification_G2(dev, metadata);
                     }
@@ -1308,11 +1308,11 @@ namespace nportcmd.Cmd
                 case "IDC_SECURITYCONSOLE_TELNET_NP5000A":
                 case "IDC_SECURITYCONSOLE_HTTP_NP5000":
                 case "IDC_SECURITYCONSOLE_TELNET_NP5000":
-                    if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 )
+                    if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20 )
                     {
                         v = snmp_process.getConsole(dev, metadata);
                     }
-                    else if (idc_dev.security_lvl == 1 || idc_dev.security_lvl == 2)
+                    else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                     {
                         v = dll_process.getConsole(dev, metadata);
                     }
@@ -1536,7 +1536,7 @@ namespace nportcmd.Cmd
             // asking the unit.
             if (password.Equals(""))
             {
-                if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 || idc_dev.security_lvl == 1)
+                if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1)
                 {
                     Trace.WriteLine("dll dll_verify_password_ex");
                     if (DllProcessor.dll_verify_password_ex(idc_dev.ip, idc_dev.mac, idc_dev.host, username, "") != DLLExecStatus.DllSuccess)
@@ -1545,7 +1545,7 @@ namespace nportcmd.Cmd
                         return false;
                     }
                 }
-                else if (idc_dev.security_lvl == 2)
+                else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
                 {
                     Trace.WriteLine("dll dll_verify_password");
                     if (DllProcessor.dll_verify_password(idc_dev.ip, idc_dev.mac, idc_dev.host, username, "") != DLLExecStatus.DllSuccess)
@@ -1564,7 +1564,7 @@ namespace nportcmd.Cmd
                 return true;
             }
 
-            if (idc_dev.security_lvl == 0 || idc_dev.security_lvl == 3 || idc_dev.security_lvl == 1 || idc_dev.security_lvl == 4)
+            if (idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000_SECURITY_LVL2_1_20 || idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_LVL1 || idc_dev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
             {
                 Trace.WriteLine("dll dll_verify_password_ex-2");
                 if (DllProcessor.dll_verify_password_ex(idc_dev.ip, idc_dev.mac, idc_dev.host, username, password) == DLLExecStatus.DllSuccess)
@@ -1576,7 +1576,7 @@ namespace nportcmd.Cmd
                 DllProcessor.dll_delete_arp_table(dev.Ip, dev.Mac);
                 return false;
             }
-            else if (idc_dev.security_lvl == 2)
+            else if (idc_dev.security_lvl == SelmeriaIDCDevice.NP5000_SECURITY_BASELINE)
             {
                 Trace.WriteLine("dll dll_verify_password-2");
                 if (DllProcessor.dll_verify_password(idc_dev.ip, idc_dev.mac, idc_dev.host, username, password) == DLLExecStatus.DllSuccess)
@@ -1932,7 +1932,7 @@ namespace nportcmd.Cmd
             SelmeriaIDCDevice idcDev = null;
             if (idcdevHashtable.TryGetValue(dev.Mac, out idcDev))
             {
-                if (idcDev.security_lvl == 4)
+                if (idcDev.security_lvl == SelmeriaIDCDevice.NP6000G2_SECURITY_LVL2)
                 {
                     dev.Userdata = "3";
                 }
