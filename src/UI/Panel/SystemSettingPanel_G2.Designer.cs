@@ -27,7 +27,7 @@ namespace nportcmd.UI.Panel
             this.TbxDeviceName = new System.Windows.Forms.TextBox();
             this.TbxDescription = new System.Windows.Forms.TextBox();
             this.deviceNameLabel = new System.Windows.Forms.Label();
-            this.sysLocationLabel = new System.Windows.Forms.Label();
+            this.descriptionLabel = new System.Windows.Forms.Label();
             this.PanelSystemSetting.SuspendLayout();
             this.SuspendLayout();
             //
@@ -42,7 +42,7 @@ namespace nportcmd.UI.Panel
             this.PanelSystemSetting.Controls.Add(this.TbxDeviceName, 3, 1);
             this.PanelSystemSetting.Controls.Add(this.TbxDescription, 3, 3);
             this.PanelSystemSetting.Controls.Add(this.deviceNameLabel, 1, 1);
-            this.PanelSystemSetting.Controls.Add(this.sysLocationLabel, 1, 3);
+            this.PanelSystemSetting.Controls.Add(this.descriptionLabel, 1, 3);
             this.PanelSystemSetting.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PanelSystemSetting.Location = new System.Drawing.Point(0, 0);
             this.PanelSystemSetting.Margin = new System.Windows.Forms.Padding(0);
@@ -73,7 +73,7 @@ namespace nportcmd.UI.Panel
             this.TbxDeviceName.Name = "TbxDeviceName";
             this.TbxDeviceName.Size = new System.Drawing.Size(274, 21);
             this.TbxDeviceName.TabIndex = 3;
-            this.TbxDeviceName.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TbxSysName_KeyUp);
+            this.TbxDeviceName.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TbxDeviceName_KeyUp);
             // 
             // TbxDescription
             // 
@@ -86,13 +86,13 @@ namespace nportcmd.UI.Panel
             this.TbxDescription.Size = new System.Drawing.Size(274, 21);
             this.TbxDescription.TabIndex = 4;
 
-            this.TbxDescription.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TbxSysLocation_KeyUp);
-            this.sysLocationLabel.AutoSize = true;
-            this.sysLocationLabel.Location = new System.Drawing.Point(23, 60);
-            this.sysLocationLabel.Name = "sysLocationLabel";
-            this.sysLocationLabel.Size = new System.Drawing.Size(58, 12);
-            this.sysLocationLabel.TabIndex = 5;
-            this.sysLocationLabel.Text = "Description";
+            this.TbxDescription.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TbxDescription_KeyUp);
+            this.descriptionLabel.AutoSize = true;
+            this.descriptionLabel.Location = new System.Drawing.Point(23, 60);
+            this.descriptionLabel.Name = "descriptionLabel";
+            this.descriptionLabel.Size = new System.Drawing.Size(58, 12);
+            this.descriptionLabel.TabIndex = 5;
+            this.descriptionLabel.Text = "Description";
 
             // SystemSettingPanel_G2
             // 

@@ -18,11 +18,11 @@ namespace nportcmd.UI.Panel
         /// Limits below are in UTF-16 bytes, not characters; MaxContactLength is not referenced in
         /// this file.
         /// </summary>
-        private const int MaxLocationLength = 80;
+        private const int MaxDescriptionLength = 80;
 
         private const int MaxContactLength = 30;
         Label deviceNameLabel;
-        Label sysLocationLabel;
+        Label descriptionLabel;
         // delegate
         public delegate void CleanPanel();
 
@@ -51,7 +51,7 @@ namespace nportcmd.UI.Panel
         private void initSystem()
         {
             deviceNameLabel.Text = Properties.IDCStrings.ui_Panel_Multiconfig_IDC_Device_Name;
-            sysLocationLabel.Text = Properties.IDCStrings.ui_Panel_Multiconfig_IDC_System_Description;
+            descriptionLabel.Text = Properties.IDCStrings.ui_Panel_Multiconfig_IDC_System_Description;
         }
 
         #region override_functionality
@@ -71,8 +71,8 @@ namespace nportcmd.UI.Panel
             // The label text is resource-localized, but the tag stays fixed.
             var deviceName = new MXstudioMetadata("IDC_NPORT_SYSTEM_DEVICE_NAME", Properties.IDCStrings.ui_Panel_Multiconfig_IDC_Device_Name, TbxDeviceName.Text);
             response.Add(deviceName);
-            var SysLocation = new MXstudioMetadata("IDC_NPORT_SYSTEM_DESCRIPTION", Properties.IDCStrings.ui_Panel_Multiconfig_IDC_System_Description, TbxDescription.Text);
-            response.Add(SysLocation);
+            var description = new MXstudioMetadata("IDC_NPORT_SYSTEM_DESCRIPTION", Properties.IDCStrings.ui_Panel_Multiconfig_IDC_System_Description, TbxDescription.Text);
+            response.Add(description);
 
             return response;
         }
@@ -153,7 +153,7 @@ namespace nportcmd.UI.Panel
         /// </summary>
         /// <param name="sender"> event sender </param>
         /// <param name="e">KeyEventArgs</param>
-        private void TbxSysName_KeyUp(object sender, KeyEventArgs e)
+        private void TbxDeviceName_KeyUp(object sender, KeyEventArgs e)
         {
             try
             {
@@ -178,15 +178,15 @@ namespace nportcmd.UI.Panel
         /// </summary>
         /// <param name="sender"> event sender </param>
         /// <param name="e">KeyEventArgs</param>
-        private void TbxSysLocation_KeyUp(object sender, KeyEventArgs e)
+        private void TbxDescription_KeyUp(object sender, KeyEventArgs e)
         {
             try
             {
                 // 80 UTF-16 bytes allows about 40 characters; the TextBox MaxLength of 128 is
                 // looser than this limit.
-                if (Encoding.Unicode.GetByteCount(TbxDescription.Text) > MaxLocationLength)
+                if (Encoding.Unicode.GetByteCount(TbxDescription.Text) > MaxDescriptionLength)
                 {
-                    TbxDescription.Text = TbxDescription.Text.Substring(0, StringClipper.Instance.getCharIndex(TbxDescription.Text, MaxLocationLength));
+                    TbxDescription.Text = TbxDescription.Text.Substring(0, StringClipper.Instance.getCharIndex(TbxDescription.Text, MaxDescriptionLength));
                 }
             }
             catch (Exception er)
