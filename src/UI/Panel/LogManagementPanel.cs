@@ -141,8 +141,7 @@ namespace nportcmd.UI.Panel
             else
             {
                 GetSyslogFacilityCallBackReturnValue
-                    = Convert.ToInt32
-                    (sysLogFacilityComboBox.SelectedIndex);
+                    = sysLogFacilityComboBox.SelectedIndex;
             }
             return GetSyslogFacilityCallBackReturnValue;
         }
@@ -163,8 +162,7 @@ namespace nportcmd.UI.Panel
             else
             {
                 GetSyslogSeverityCallBackReturnValue
-                    = Convert.ToInt32
-                    (sysLogSeverityComboBox.SelectedIndex);
+                    = sysLogSeverityComboBox.SelectedIndex;
             }
             return GetSyslogSeverityCallBackReturnValue;
         }

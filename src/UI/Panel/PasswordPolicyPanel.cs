@@ -282,9 +282,7 @@ namespace nportcmd.UI.Panel
             // complexity off; SubItemStateChange also skips unchecking it while isWizard is 1.
             this.complexityCheckBox.Enabled = false;
             isWizard = 1;
-            // Same value as MINIMUM_PASSWORD_LENGTH and DEFAULT_PASSWORD_LENGTH, written as a
-            // literal.
-            this.minimumLengthTextBox.Text = "4";
+            this.minimumLengthTextBox.Text = DEFAULT_PASSWORD_LENGTH.ToString();
         }
 
         public bool ValidatePanelSettingForSecurityWizard(SecurityProfile profile)
