@@ -6,8 +6,8 @@ using Xunit;
 
 namespace nportcmd.Tests
 {
-    /// <summary>Values written under one name or form and read under another, mended (issue 8).</summary>
-    public class MendTests
+    /// <summary>Settings read back under the names and in the forms they are written in.</summary>
+    public class ReadBackTests
     {
         static CheckBox Box(mxstudio_interface.platform.Configure.Panel.MXstudioSettingPanel panel, string name)
         {
