@@ -113,7 +113,7 @@ namespace nportcmd.Cmd.Process
             new_Abstract_OID = null;
             // Only this one device type has a tag-to-OID table. Any other device is treated as
             // unsupported, so every get and set on it fails.
-            if (sysObjectID == "1.3.6.1.4.1.8691.2.8")
+            if (sysObjectID == NP6000Oid.modalID)
             {
                 new_Abstract_OID = new NP6000Oid();
             }
