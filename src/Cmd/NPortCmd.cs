@@ -95,11 +95,11 @@ namespace nportcmd.Cmd
             }
         }
 
-        public void execute_result_callback(String b)
+        public void execute_result_callback(String message)
         {
             try
             {
-                MessageBox.Show(b, "informateion");
+                MessageBox.Show(message, "informateion");
             }
             catch (Exception)
             {
@@ -1606,10 +1606,10 @@ namespace nportcmd.Cmd
             if (dev.Serial == "**********")
             {
                 // device refreshed.SysName;SysLocation;Serial;firmware 
-                string temp = GetInfo(dev, 0) ?? "";
+                string info = GetInfo(dev, 0) ?? "";
                 // The info string is split on ':' and fields 1 to 4 are used. A failed query gives
                 // no fields, and a shorter reply sets only the fields it has.
-                string[] info_array = temp.Split(new Char[] { ':' });
+                string[] info_array = info.Split(new Char[] { ':' });
                 if (info_array.Length > 1)
                 {
                     dev.SysName = info_array[1];
@@ -1860,7 +1860,7 @@ namespace nportcmd.Cmd
             return panelList;
         }
 
-        private const string horizonNetwrokTabPage = @"Network";
+        private const string horizonNetworkTabPage = @"Network";
 
         /// <summary>
         /// The IP list is not used. This does the same broadcast search as Search(int), but empties
@@ -1920,7 +1920,7 @@ namespace nportcmd.Cmd
         public override List<string> GetHorizontalTabPageTitle()
         {
             Trace.WriteLine("NPort GetHorizontalTabPageTitle()");
-            return new List<string> { horizonNetwrokTabPage };
+            return new List<string> { horizonNetworkTabPage };
         }
 
         /// <summary>
